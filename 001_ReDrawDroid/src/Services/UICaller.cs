@@ -1,0 +1,66 @@
+using System;
+using System.Threading.Tasks;
+using Android.OS;
+using ReDraw.Shared.Services;
+
+namespace ReDraw.Droid.Services
+{
+    /// <summary>
+    /// Posts work to the Android main thread; the post returns before the work has run.
+    /// </summary>
+    public class UICaller : IUICaller
+    {
+        public void Run(Action action)
+        {
+            // The handler is bound to the main looper, so the action runs on the UI thread
+            // whichever thread calls this.
+            using (Handler h = new Handler(Looper.MainLooper))
+            {
+                h.Post(() =>
+                {
+                    action?.Invoke();
+                });
+            }
+        }
+
+        public T Run<T>(Runnable<T> genericRunnable)
+        {
+            using (Handler h = new Handler(Looper.MainLooper))
+            {
+                h.Post(genericRunnable);
+            }
+            return genericRunnable.ReturnValue;
+        }
+
+        public async Task RunAsync(Action action)
+        {
+            Run(action);
+        }
+
+        public async Task<T> RunAsync<T>(Func<T> function)
+        {
+            return this.Run(new Runnable<T>
+            {
+                Func = function
+            });
+        }
+    }
+
+    /// <summary>
+    /// Carries a function to the main thread; ReturnValue stays default until Run has executed
+    /// there.
+    /// </summary>
+    public class Runnable<T> : Java.Lang.Object, Java.Lang.IRunnable
+    {
+        public T ReturnValue { get; private set; }
+        public Func<T> Func { get; set; }
+
+        public void Run()
+        {
+            if (Func != null)
+            {
+                ReturnValue = Func();
+            }
+        }
+    }
+}
