@@ -148,10 +148,9 @@ namespace ReDraw.Droid.Activities
 
             Android.Graphics.Point size = new Android.Graphics.Point();
             WindowManager.DefaultDisplay.GetSize(size);
-            // Both operands are ints, so this is integer division before the cast: a 1080-wide
-            // screen over a 1000-wide canvas gives 1, not 1.08.
-            var scaleX = (float)(size.X / _canvas.Width);
-            var scaleY = (float)(size.Y / _canvas.Height);
+            // Divided as floats: a 1080-wide screen over a 1000-wide canvas gives 1.08, not 1.
+            var scaleX = (float)size.X / _canvas.Width;
+            var scaleY = (float)size.Y / _canvas.Height;
 
             int[] screenPosition = new int[2];
             _canvas.GetLocationOnScreen(screenPosition);

@@ -8,7 +8,6 @@ using Android.OS;
 using Android.Support.Design.Widget;
 using Android.Support.V4.Content.Res;
 using Android.Support.V4.View;
-using Android.Support.V7.View.Menu;
 using Android.Util;
 using Android.Widget;
 using GalaSoft.MvvmLight.Ioc;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Android.Content;
 using Android.Support.V7.App;
 using Android.Views;
-using Codon.Extras.Platform;
 using Codon.UI.Data;
 using ReDraw.Shared.Services;
 

@@ -1,12 +1,12 @@
 namespace ReDraw.Shared.Tools
 {
-    public class ColorTools
+    public static class ColorTools
     {
 		/// <summary>
 		/// Skips the first character, then reads four hex byte pairs in order, so "#11223344"
 		/// yields 0x11, 0x22, 0x33, 0x44.
 		/// </summary>
-		public static System.Drawing.Color StringToColor(string hexColor)
+		public static System.Drawing.Color StringToColor(this string hexColor)
 		{
 			var r = byte.Parse(hexColor.Substring(1, 2), System.Globalization.NumberStyles.HexNumber);
 			var g = byte.Parse(hexColor.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);

@@ -6,7 +6,6 @@ using ReDraw.Shared.Navigation;
 using ReDraw.Shared.Services;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
-using I18NPortable;
 
 namespace ReDraw.Shared.ViewModels
 {

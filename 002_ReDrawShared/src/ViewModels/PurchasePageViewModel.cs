@@ -4,7 +4,6 @@ using ReDraw.Shared.Models;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ReDraw.Shared.ViewModel;
-using ReDraw.Shared.Message;
 using ReDraw.Shared.ViewModels;
 using ReDraw.Shared.Services;
 using ReDraw.Shared.Navigation;

@@ -1,0 +1,6 @@
+namespace ReDraw.Shared.Messages
+{
+    public class FixRefreshMessage
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace ReDraw.Shared.Models
+{
+    public enum DevicePlatform
+    {
+        Android,
+        UWP
+    }
+}

@@ -1,0 +1,10 @@
+namespace ReDraw.Shared.Models
+{
+    public enum Pack
+    {
+        Originals,
+        Learn,
+        Second,
+        Extreme
+    }
+}

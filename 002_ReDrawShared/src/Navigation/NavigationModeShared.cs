@@ -1,0 +1,9 @@
+namespace ReDraw.Shared.Navigation
+{
+    public enum NavigationModeShared
+    {
+        New,
+        Back,
+        Paused
+    }
+}

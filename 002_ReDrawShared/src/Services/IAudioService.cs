@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace ReDraw.Shared.Services
+{
+    public interface IAudioService
+    {
+        Task InitSound();
+        void Play(Effect effect);
+        void Stop(Effect effect);
+    }
+}

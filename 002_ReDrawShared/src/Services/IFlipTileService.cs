@@ -1,0 +1,8 @@
+namespace ReDraw.Shared.Services
+{
+    public interface IFlipTileService
+    {
+        void ReStartFlipping();
+        void StopFlipping();
+    }
+}

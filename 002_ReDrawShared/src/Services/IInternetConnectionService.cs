@@ -1,0 +1,9 @@
+namespace ReDraw.Shared.Services
+{
+    public interface IInternetConnectionService
+    {
+        bool HasInternetAccess { get; }
+
+        bool CheckInternetAccess();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace ReDraw.Shared.Services
+{
+    public interface IRatingService
+    {
+        Task RateApp();
+    }
+}

@@ -1,0 +1,9 @@
+namespace ReDraw.Shared.Services
+{
+    public enum PopupResult
+    {
+        Primary,
+        Secondary,
+        Cancelled
+    }
+}

@@ -1,0 +1,8 @@
+namespace ReDraw.Shared.Services
+{
+    public class StoreProduct
+    {
+        public string Id { get; set; }
+        public string FormattedPrice { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace ReDraw.Shared.Services
+{
+    public enum StorePurchaseState
+    {
+        Purchased,
+        Canceled,
+        Refunded,
+        Purchasing,
+        Failed,
+        Restored,
+        Deferred,
+        Unknown
+    }
+}

@@ -1,0 +1,11 @@
+namespace ReDraw.Shared.Services
+{
+    public enum SystemActivity
+    {
+        Rate,
+        Purchase,
+        OpenDevelopersPage,
+        StoreReviewApp = Rate,
+        StoreOtherApps = OpenDevelopersPage
+    }
+}

@@ -1,0 +1,213 @@
+// Stand-in for Android.Graphics: Color, Point, PointF, Path, Paint, Canvas, Bitmap and BitmapFactory, drawn with SkiaSharp.
+using System;
+using System.IO;
+using SkiaSharp;
+
+namespace Android.Graphics
+{
+    public struct Color
+    {
+        readonly int _argb;
+
+        public Color(int argb) { _argb = argb; }
+        public Color(byte r, byte g, byte b) : this(r, g, b, (byte)255) { }
+        public Color(byte r, byte g, byte b, byte a) { _argb = (a << 24) | (r << 16) | (g << 8) | b; }
+        public Color(int r, int g, int b) : this(r, g, b, 255) { }
+        public Color(int r, int g, int b, int a) { _argb = ((a & 255) << 24) | ((r & 255) << 16) | ((g & 255) << 8) | (b & 255); }
+
+        public byte A => (byte)(_argb >> 24);
+        public byte R => (byte)(_argb >> 16);
+        public byte G => (byte)(_argb >> 8);
+        public byte B => (byte)_argb;
+
+        public int ToArgb() => _argb;
+
+        public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
+        public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);
+        public static Color ParseColor(string colorString)
+        {
+            var hex = colorString.TrimStart('#');
+            var v = Convert.ToUInt32(hex, 16);
+            return new Color((int)(hex.Length == 6 ? v | 0xff000000 : v));
+        }
+
+        public static Color Transparent => new Color(0);
+        public static Color Black => new Color(unchecked((int)0xff000000));
+        public static Color White => new Color(unchecked((int)0xffffffff));
+        public static Color Red => new Color(unchecked((int)0xffff0000));
+
+        public static implicit operator int(Color color) => color._argb;
+
+        public override string ToString() => "#" + ((uint)_argb).ToString("X8");
+
+        internal SKColor ToSk() => new SKColor((uint)_argb);
+    }
+
+    public class Point : Java.Lang.Object
+    {
+        public int X, Y;
+        public Point() { }
+        public Point(int x, int y) { X = x; Y = y; }
+    }
+
+    public class PointF : Java.Lang.Object
+    {
+        public float X, Y;
+        public PointF() { }
+        public PointF(float x, float y) { X = x; Y = y; }
+    }
+
+    public class Path : Java.Lang.Object
+    {
+        internal readonly SKPath Sk = new SKPath();
+
+        public Path() { }
+        public Path(Path src) { Sk.AddPath(src.Sk); }
+
+        public bool IsEmpty => Sk.IsEmpty;
+        public void MoveTo(float x, float y) => Sk.MoveTo(x, y);
+        public void LineTo(float x, float y) => Sk.LineTo(x, y);
+        public void QuadTo(float x1, float y1, float x2, float y2) => Sk.QuadTo(x1, y1, x2, y2);
+        public void Reset() => Sk.Reset();
+    }
+
+    public class Paint : Java.Lang.Object
+    {
+        internal readonly SKPaint Sk = new SKPaint { Color = SKColors.Black };
+
+        public Paint() { }
+        public Paint(PaintFlags flags) { AntiAlias = (flags & PaintFlags.AntiAlias) != 0; }
+
+        public Color Color { get => new Color((int)(uint)Sk.Color); set => Sk.Color = value.ToSk(); }
+        public float StrokeWidth { get => Sk.StrokeWidth; set => Sk.StrokeWidth = value; }
+        public bool AntiAlias { get => Sk.IsAntialias; set => Sk.IsAntialias = value; }
+        public int Alpha { get => Sk.Color.Alpha; set => Sk.Color = Sk.Color.WithAlpha((byte)value); }
+        public Cap StrokeCap { get => Cap.Of(Sk.StrokeCap); set => Sk.StrokeCap = value.Sk; }
+        public Join StrokeJoin { get => Join.Of(Sk.StrokeJoin); set => Sk.StrokeJoin = value.Sk; }
+
+        public void SetStyle(Style style) => Sk.Style = style.Sk;
+
+        public sealed class Style : Java.Lang.Object
+        {
+            internal readonly SKPaintStyle Sk;
+            Style(SKPaintStyle sk) { Sk = sk; }
+            public static readonly Style Fill = new Style(SKPaintStyle.Fill);
+            public static readonly Style Stroke = new Style(SKPaintStyle.Stroke);
+            public static readonly Style FillAndStroke = new Style(SKPaintStyle.StrokeAndFill);
+        }
+
+        public sealed class Cap : Java.Lang.Object
+        {
+            internal readonly SKStrokeCap Sk;
+            Cap(SKStrokeCap sk) { Sk = sk; }
+            public static readonly Cap Butt = new Cap(SKStrokeCap.Butt);
+            public static readonly Cap Round = new Cap(SKStrokeCap.Round);
+            public static readonly Cap Square = new Cap(SKStrokeCap.Square);
+            internal static Cap Of(SKStrokeCap sk) => sk == SKStrokeCap.Round ? Round : sk == SKStrokeCap.Square ? Square : Butt;
+        }
+
+        public sealed class Join : Java.Lang.Object
+        {
+            internal readonly SKStrokeJoin Sk;
+            Join(SKStrokeJoin sk) { Sk = sk; }
+            public static readonly Join Miter = new Join(SKStrokeJoin.Miter);
+            public static readonly Join Round = new Join(SKStrokeJoin.Round);
+            public static readonly Join Bevel = new Join(SKStrokeJoin.Bevel);
+            internal static Join Of(SKStrokeJoin sk) => sk == SKStrokeJoin.Round ? Round : sk == SKStrokeJoin.Bevel ? Bevel : Miter;
+        }
+    }
+
+    [Flags]
+    public enum PaintFlags
+    {
+        AntiAlias = 1
+    }
+
+    public class Canvas : Java.Lang.Object
+    {
+        internal readonly SKCanvas Sk;
+
+        public Canvas(Bitmap bitmap) { Sk = new SKCanvas(bitmap.Sk); Width = bitmap.Width; Height = bitmap.Height; }
+
+        public int Width { get; }
+        public int Height { get; }
+
+        public void DrawColor(Color color) => Sk.DrawColor(color.ToSk(), SKBlendMode.SrcOver);
+        public void DrawPath(Path path, Paint paint) => Sk.DrawPath(path.Sk, paint.Sk);
+        public void DrawLine(float startX, float startY, float stopX, float stopY, Paint paint) => Sk.DrawLine(startX, startY, stopX, stopY, paint.Sk);
+        public void DrawCircle(float cx, float cy, float radius, Paint paint) => Sk.DrawCircle(cx, cy, radius, paint.Sk);
+        public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) => Sk.DrawBitmap(bitmap.Sk, left, top, paint?.Sk);
+        public int Save() => Sk.Save();
+        public void Restore() => Sk.Restore();
+        public void Scale(float sx, float sy) => Sk.Scale(sx, sy);
+        public void Translate(float dx, float dy) => Sk.Translate(dx, dy);
+    }
+
+    public class Bitmap : Java.Lang.Object
+    {
+        internal SKBitmap Sk;
+
+        internal Bitmap(SKBitmap sk) { Sk = sk; }
+
+        public int Width => Sk.Width;
+        public int Height => Sk.Height;
+
+        public static Bitmap CreateBitmap(int width, int height, Config config)
+        {
+            var sk = new SKBitmap(width, height, SKColorType.Rgba8888, SKAlphaType.Premul);
+            sk.Erase(SKColors.Transparent);
+            return new Bitmap(sk);
+        }
+
+        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
+            => new Bitmap(src.Sk.Resize(new SKImageInfo(dstWidth, dstHeight, SKColorType.Rgba8888, SKAlphaType.Premul), new SKSamplingOptions(filter ? SKFilterMode.Linear : SKFilterMode.Nearest)));
+
+        public bool Compress(CompressFormat format, int quality, Stream stream)
+        {
+            using (var data = Sk.Encode(format.Sk, quality))
+            {
+                if (data == null) return false;
+                data.SaveTo(stream);
+                return true;
+            }
+        }
+
+        public void Recycle() { }
+
+        public sealed class Config : Java.Lang.Object
+        {
+            Config() { }
+            public static readonly Config Argb8888 = new Config();
+        }
+
+        public sealed class CompressFormat : Java.Lang.Object
+        {
+            internal readonly SKEncodedImageFormat Sk;
+            CompressFormat(SKEncodedImageFormat sk) { Sk = sk; }
+            public static readonly CompressFormat Jpeg = new CompressFormat(SKEncodedImageFormat.Jpeg);
+            public static readonly CompressFormat Png = new CompressFormat(SKEncodedImageFormat.Png);
+        }
+    }
+
+    public static class BitmapFactory
+    {
+        static Bitmap Of(SKBitmap sk) => sk == null ? null : new Bitmap(sk);
+
+        public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
+        {
+            var bytes = new byte[length];
+            Array.Copy(data, offset, bytes, 0, length);
+            return Of(SKBitmap.Decode(bytes));
+        }
+
+        public static Bitmap DecodeFile(string pathName) => File.Exists(pathName) ? Of(SKBitmap.Decode(pathName)) : null;
+
+        public static Bitmap DecodeStream(Stream stream) => Of(SKBitmap.Decode(stream));
+
+        public static Bitmap DecodeResource(Content.Res.Resources res, int id)
+        {
+            var file = Device.Phone.Current.Resources.FindDrawableFile(id);
+            return file == null ? null : DecodeFile(file);
+        }
+    }
+}

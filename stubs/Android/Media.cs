@@ -1,0 +1,43 @@
+// Stand-in for Android.Media: MediaPlayer (a started sound is printed) and the default ringtone.
+using System;
+using Device;
+
+namespace Android.Media
+{
+    public enum RingtoneType
+    {
+        Ringtone = 1,
+        Notification = 2,
+        Alarm = 4
+    }
+
+    public static class RingtoneManager
+    {
+        public static Net.Uri GetDefaultUri(RingtoneType type) => Net.Uri.Parse("content://settings/system/notification_sound");
+    }
+
+    public class MediaPlayer : Java.Lang.Object
+    {
+        string _name;
+
+        public static MediaPlayer Create(Content.Context context, int resid) => new MediaPlayer { _name = Phone.Current.Resources.GetName(resid) };
+
+        public bool Looping { get; set; }
+        public bool IsPlaying { get; private set; }
+
+        public event EventHandler Completion;
+
+        public void Start()
+        {
+            IsPlaying = true;
+            DeviceOutput.Print("sound: " + _name + (Looping ? " (loop)" : ""));
+            if (!Looping) { IsPlaying = false; Completion?.Invoke(this, EventArgs.Empty); }
+        }
+
+        public void Pause() => IsPlaying = false;
+        public void Stop() => IsPlaying = false;
+        public void SeekTo(int msec) { }
+        public void SetVolume(float leftVolume, float rightVolume) { }
+        public void Release() => IsPlaying = false;
+    }
+}

@@ -1,0 +1,171 @@
+// Stand-in for Android.OS: Bundle, Build, and the main Looper with its Handler (the device's one UI thread).
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace Android.OS
+{
+    public class Bundle : Java.Lang.Object
+    {
+        internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+
+        public Bundle() { }
+        public Bundle(Bundle other) { if (other != null) foreach (var kv in other.Values) Values[kv.Key] = kv.Value; }
+
+        public ICollection<string> KeySet() => Values.Keys;
+        public bool ContainsKey(string key) => Values.ContainsKey(key);
+        public object Get(string key) => Values.TryGetValue(key, out var v) ? v : null;
+        public string GetString(string key) => Get(key) as string;
+        public void PutString(string key, string value) => Values[key] = value;
+        public bool IsEmpty => Values.Count == 0;
+    }
+
+    public enum BuildVersionCodes
+    {
+        Lollipop = 21,
+        M = 23,
+        N = 24,
+        O = 26,
+        P = 28
+    }
+
+    public static class Build
+    {
+        public static string Model => "Device";
+        public static string Manufacturer => "Device";
+
+        public static class VERSION
+        {
+            public static BuildVersionCodes SdkInt => BuildVersionCodes.P;
+            public static string Release => "9";
+        }
+    }
+
+    /// <summary>The message loop of the device's UI thread: posted work, due times, idle detection.</summary>
+    public sealed class Looper : Java.Lang.Object
+    {
+        sealed class Message { public long Due; public long Seq; public Action Action; public bool Background; }
+
+        readonly object _lock = new object();
+        readonly List<Message> _queue = new List<Message>();
+        long _seq;
+        long _lastActivity;
+        bool _running;
+        bool _quit;
+
+        public static Looper MainLooper { get; private set; }
+
+        internal Thread Thread { get; private set; }
+
+        public static Looper MyLooper() => MainLooper != null && MainLooper.Thread == Thread.CurrentThread ? MainLooper : null;
+
+        internal static long Now => Environment.TickCount64;
+
+        internal static Looper PrepareMainLooper()
+        {
+            MainLooper = new Looper { Thread = Thread.CurrentThread };
+            SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(MainLooper));
+            return MainLooper;
+        }
+
+        /// <summary>Posts work; background work (animation frames) does not keep the device busy.</summary>
+        internal void Post(Action action, long delayMillis = 0, bool background = false)
+        {
+            lock (_lock)
+            {
+                if (_quit) return;
+                _queue.Add(new Message { Due = Now + delayMillis, Seq = _seq++, Action = action, Background = background });
+                if (!background && delayMillis == 0) _lastActivity = Now;
+                Monitor.PulseAll(_lock);
+            }
+        }
+
+        internal void RemoveAll(Func<Action, bool> match)
+        {
+            lock (_lock) _queue.RemoveAll(m => match(m.Action));
+        }
+
+        /// <summary>Runs messages on the calling (main) thread until Quit.</summary>
+        internal void Loop(Action<Exception> onError)
+        {
+            while (true)
+            {
+                Message next = null;
+                lock (_lock)
+                {
+                    while (next == null)
+                    {
+                        if (_quit) return;
+                        var now = Now;
+                        Message first = null;
+                        foreach (var m in _queue)
+                            if (first == null || m.Due < first.Due || (m.Due == first.Due && m.Seq < first.Seq)) first = m;
+                        if (first != null && first.Due <= now)
+                        {
+                            _queue.Remove(first);
+                            next = first;
+                            _running = true;
+                        }
+                        else
+                            Monitor.Wait(_lock, first == null ? 50 : (int)Math.Min(50, first.Due - now));
+                    }
+                }
+                try { next.Action(); }
+                catch (Exception e) { onError(e); }
+                lock (_lock)
+                {
+                    _running = false;
+                    if (!next.Background) _lastActivity = Now;
+                }
+            }
+        }
+
+        /// <summary>True when nothing runs, nothing is due, and nothing was posted for the settle time.</summary>
+        internal bool IsIdle(long settleMillis)
+        {
+            lock (_lock)
+            {
+                if (_running) return false;
+                var now = Now;
+                foreach (var m in _queue)
+                    if (m.Due <= now && !m.Background) return false;
+                return now - _lastActivity >= settleMillis;
+            }
+        }
+
+        internal void Quit()
+        {
+            lock (_lock) { _quit = true; _queue.Clear(); Monitor.PulseAll(_lock); }
+            if (MainLooper == this) MainLooper = null;
+        }
+    }
+
+    internal sealed class LooperSynchronizationContext : SynchronizationContext
+    {
+        readonly Looper _looper;
+        public LooperSynchronizationContext(Looper looper) { _looper = looper; }
+        public override void Post(SendOrPostCallback d, object state) => _looper.Post(() => d(state));
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            if (Thread.CurrentThread == _looper.Thread) { d(state); return; }
+            using (var done = new ManualResetEventSlim())
+            {
+                _looper.Post(() => { try { d(state); } finally { done.Set(); } });
+                done.Wait();
+            }
+        }
+        public override SynchronizationContext CreateCopy() => this;
+    }
+
+    public class Handler : Java.Lang.Object
+    {
+        readonly Looper _looper;
+
+        public Handler() : this(Looper.MyLooper()) { }
+        public Handler(Looper looper) { _looper = looper; }
+
+        public bool Post(Action action) { _looper?.Post(action); return _looper != null; }
+        public bool Post(Java.Lang.IRunnable runnable) => Post(runnable.Run);
+        public bool PostDelayed(Action action, long delayMillis) { _looper?.Post(action, delayMillis); return _looper != null; }
+    }
+}

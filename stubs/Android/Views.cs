@@ -1,0 +1,247 @@
+// Stand-in for Android.Views: View, ViewGroup, LayoutInflater, MotionEvent, the window's display.
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using Android.Content;
+using Android.Graphics;
+using Android.Util;
+using Device;
+
+namespace Android.Views
+{
+    public enum ViewStates
+    {
+        Visible = 0,
+        Invisible = 4,
+        Gone = 8
+    }
+
+    public interface IViewParent { }
+
+    public class View : Java.Lang.Object
+    {
+        int _width, _height;
+
+        public View(Context context) { Context = context; }
+        public View(Context context, IAttributeSet attrs) : this(context) { }
+
+        public Context Context { get; }
+        public int Id { get; set; }
+        public Java.Lang.Object Tag { get; set; }
+        public XElement LayoutElement { get; set; }
+        public ViewStates Visibility { get; set; }
+        public bool Enabled { get; set; } = true;
+        public IViewParent Parent => ParentGroup;
+        internal ViewGroup ParentGroup { get; set; }
+        public View RootView { get { View v = this; while (v.ParentGroup != null) v = v.ParentGroup; return v; } }
+
+        public float Alpha { get; set; } = 1f;
+        public float ScaleX { get; set; } = 1f;
+        public float ScaleY { get; set; } = 1f;
+        public float TranslationX { get; set; }
+        public float TranslationY { get; set; }
+        public float X { get => Left + TranslationX; set => TranslationX = value - Left; }
+        public float Y { get => Top + TranslationY; set => TranslationY = value - Top; }
+
+        public int Width => _width;
+        public int Height => _height;
+        public int Left { get; internal set; }
+        public int Top { get; internal set; }
+        public int PaddingLeft { get; private set; }
+        public int PaddingTop { get; private set; }
+        public int PaddingRight { get; private set; }
+        public int PaddingBottom { get; private set; }
+
+        // layout_width / layout_height (-1 match_parent, -2 wrap_content, else pixels) and layout_weight
+        internal int LayoutWidth = -2, LayoutHeight = -2;
+        internal float LayoutWeight;
+
+        internal Color? BackgroundColor { get; private set; }
+        internal int BackgroundResource { get; private set; }
+        public Content.Res.ColorStateList BackgroundTintList { get; set; }
+
+        public Animations.Animation Animation { get; private set; }
+
+        public event EventHandler Click;
+        public event EventHandler<TouchEventArgs> Touch;
+
+        internal bool HasClickHandlers => Click != null;
+
+        public void SetPadding(int left, int top, int right, int bottom)
+        {
+            PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom;
+        }
+
+        public void SetBackgroundColor(Color color) => BackgroundColor = color;
+        public void SetBackgroundResource(int resid) => BackgroundResource = resid;
+
+        public virtual bool PerformClick()
+        {
+            if (Click == null) return false;
+            Click(this, EventArgs.Empty);
+            return true;
+        }
+
+        public virtual bool DispatchTouchEvent(MotionEvent e)
+        {
+            if (Touch != null)
+            {
+                var args = new TouchEventArgs(true, e);
+                Touch(this, args);
+                if (args.Handled) return true;
+            }
+            return OnTouchEvent(e);
+        }
+
+        public virtual bool OnTouchEvent(MotionEvent e) => false;
+
+        public virtual void Draw(Canvas canvas)
+        {
+            if (BackgroundColor.HasValue) canvas.DrawColor(BackgroundColor.Value);
+            OnDraw(canvas);
+        }
+
+        protected virtual void OnDraw(Canvas canvas) { }
+        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
+
+        public void Invalidate() { }
+        public void RequestLayout() => Phone.Current?.RequestLayout();
+
+        internal void SetFrame(int left, int top, int width, int height)
+        {
+            Left = left; Top = top;
+            if (width == _width && height == _height) return;
+            int oldw = _width, oldh = _height;
+            _width = width; _height = height;
+            OnSizeChanged(width, height, oldw, oldh);
+        }
+
+        public void StartAnimation(Animations.Animation animation) => Animation = animation;
+        public void ClearAnimation() => Animation = null;
+
+        public void GetLocationOnScreen(int[] location)
+        {
+            float x = 0, y = 0;
+            for (View v = this; v != null; v = v.ParentGroup) { x += v.X; y += v.Y; }
+            location[0] = (int)x; location[1] = (int)y;
+        }
+
+        public virtual View FindViewById(int id) => Id == id ? this : null;
+        public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
+
+        public class TouchEventArgs : EventArgs
+        {
+            public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
+            public bool Handled { get; set; }
+            public MotionEvent Event { get; }
+        }
+    }
+
+    public class ViewGroup : View, IViewParent
+    {
+        internal readonly List<View> Children = new List<View>();
+
+        public ViewGroup(Context context) : base(context) { }
+        public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public int ChildCount => Children.Count;
+        public View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
+
+        public virtual void AddView(View child) => AddView(child, -1);
+
+        public virtual void AddView(View child, int index)
+        {
+            child.ParentGroup?.RemoveView(child);
+            if (index < 0 || index > Children.Count) Children.Add(child); else Children.Insert(index, child);
+            child.ParentGroup = this;
+            RequestLayout();
+        }
+
+        public virtual void RemoveView(View child)
+        {
+            if (Children.Remove(child)) child.ParentGroup = null;
+        }
+
+        public virtual void RemoveAllViews()
+        {
+            foreach (var c in Children) c.ParentGroup = null;
+            Children.Clear();
+        }
+
+        public override View FindViewById(int id)
+        {
+            if (Id == id) return this;
+            foreach (var c in Children)
+            {
+                var found = c.FindViewById(id);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        public override void Draw(Canvas canvas)
+        {
+            base.Draw(canvas);
+            foreach (var c in Children)
+            {
+                if (c.Visibility != ViewStates.Visible) continue;
+                canvas.Save();
+                canvas.Translate(c.X, c.Y);
+                c.Draw(canvas);
+                canvas.Restore();
+            }
+        }
+    }
+
+    public class LayoutInflater : Java.Lang.Object
+    {
+        readonly Context _context;
+        LayoutInflater(Context context) { _context = context; }
+
+        public static LayoutInflater From(Context context) => new LayoutInflater(context);
+
+        public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
+        public View Inflate(int resource, ViewGroup root, bool attachToRoot) => Inflater.Inflate(_context, resource, root, attachToRoot);
+    }
+
+    public enum MotionEventActions
+    {
+        Down = 0,
+        Up = 1,
+        Move = 2,
+        Cancel = 3,
+        PointerDown = 5,
+        PointerUp = 6,
+        Mask = 255
+    }
+
+    public sealed class MotionEvent : Java.Lang.Object
+    {
+        readonly float _x, _y;
+
+        internal MotionEvent(MotionEventActions action, float x, float y, long time) { Action = action; _x = x; _y = y; EventTime = time; }
+
+        public MotionEventActions Action { get; }
+        public MotionEventActions ActionMasked => Action;
+        public int ActionIndex => 0;
+        public int PointerCount => 1;
+        public long EventTime { get; }
+        public float RawX => _x;
+        public float RawY => _y;
+        public int GetPointerId(int pointerIndex) => 0;
+        public float GetX() => _x;
+        public float GetY() => _y;
+        public float GetX(int pointerIndex) => _x;
+        public float GetY(int pointerIndex) => _y;
+    }
+
+    public interface IWindowManager
+    {
+        Display DefaultDisplay { get; }
+    }
+
+    public class Display : Java.Lang.Object
+    {
+        public void GetSize(Point outSize) { outSize.X = Phone.ScreenWidth; outSize.Y = Phone.ScreenHeight; }
+    }
+}

@@ -1,0 +1,324 @@
+// Stand-in for Android.Widget: text views, buttons, images, compound buttons, layouts, adapter views and adapters, toasts.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Graphics;
+using Android.OS;
+using Android.Util;
+using Android.Views;
+using Device;
+
+namespace Android.Widget
+{
+    public class TextView : View
+    {
+        Java.Lang.ICharSequence _text = new Java.Lang.String(string.Empty);
+
+        public TextView(Context context) : base(context) { }
+        public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public string Text { get => _text?.ToString() ?? string.Empty; set => _text = new Java.Lang.String(value); }
+        public Java.Lang.ICharSequence TextFormatted { get => _text; set => _text = value; }
+        public string Hint { get; set; }
+        public float TextSize { get; set; } = 14f;
+        public Text.Method.IMovementMethod MovementMethod { get; set; }
+        internal Color? TextColor { get; private set; }
+
+        public void SetTextColor(Color color) => TextColor = color;
+    }
+
+    public class Button : TextView
+    {
+        public Button(Context context) : base(context) { }
+        public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class CompoundButton : Button
+    {
+        bool _checked;
+
+        public CompoundButton(Context context) : base(context) { }
+        public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        public Content.Res.ColorStateList ButtonTintList { get; set; }
+
+        public bool Checked
+        {
+            get => _checked;
+            set
+            {
+                if (_checked == value) return;
+                _checked = value;
+                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+            }
+        }
+
+        public void Toggle() => Checked = !Checked;
+
+        public override bool PerformClick()
+        {
+            Toggle();
+            return base.PerformClick();
+        }
+
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
+            public bool IsChecked { get; }
+        }
+    }
+
+    public class Switch : CompoundButton
+    {
+        public Switch(Context context) : base(context) { }
+        public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class CheckBox : CompoundButton
+    {
+        public CheckBox(Context context) : base(context) { }
+        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class ImageView : View
+    {
+        public ImageView(Context context) : base(context) { }
+        public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        internal int ImageResource { get; private set; }
+        internal Bitmap ImageBitmap { get; private set; }
+
+        public void SetImageResource(int resId) { ImageResource = resId; ImageBitmap = null; }
+        public void SetImageBitmap(Bitmap bm) { ImageBitmap = bm; ImageResource = 0; }
+
+        protected override void OnDraw(Canvas canvas)
+        {
+            var bitmap = ImageBitmap ?? (ImageResource != 0 ? BitmapFactory.DecodeResource(null, ImageResource) : null);
+            if (bitmap != null) canvas.DrawBitmap(bitmap, 0, 0, null);
+        }
+    }
+
+    public class ImageButton : ImageView
+    {
+        public ImageButton(Context context) : base(context) { }
+        public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class ProgressBar : View
+    {
+        public ProgressBar(Context context) : base(context) { }
+        public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public int Progress { get; set; }
+        public int Max { get; set; } = 100;
+    }
+
+    public enum Orientation
+    {
+        Horizontal = 0,
+        Vertical = 1
+    }
+
+    public class LinearLayout : ViewGroup
+    {
+        public LinearLayout(Context context) : base(context) { }
+        public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public Orientation Orientation { get; set; }
+    }
+
+    public class FrameLayout : ViewGroup
+    {
+        public FrameLayout(Context context) : base(context) { }
+        public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class RelativeLayout : ViewGroup
+    {
+        public RelativeLayout(Context context) : base(context) { }
+        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context) { }
+        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public interface IAdapter
+    {
+        int Count { get; }
+        Java.Lang.Object GetItem(int position);
+        long GetItemId(int position);
+        View GetView(int position, View convertView, ViewGroup parent);
+    }
+
+    public interface IListAdapter : IAdapter { }
+
+    public interface ISpinnerAdapter : IAdapter { }
+
+    public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
+    {
+        internal event Action Changed;
+
+        public abstract int Count { get; }
+        public abstract Java.Lang.Object GetItem(int position);
+        public abstract long GetItemId(int position);
+        public abstract View GetView(int position, View convertView, ViewGroup parent);
+
+        public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
+
+        public void NotifyDataSetChanged() => Changed?.Invoke();
+    }
+
+    public abstract class BaseAdapter<T> : BaseAdapter
+    {
+        public abstract T this[int position] { get; }
+        public override Java.Lang.Object GetItem(int position) => null;
+    }
+
+    public class ArrayAdapter<T> : BaseAdapter
+    {
+        readonly Context _context;
+        readonly int _resource;
+        readonly IList<T> _objects;
+
+        public ArrayAdapter(Context context, int textViewResourceId, T[] objects) : this(context, textViewResourceId, (IList<T>)objects) { }
+        public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects) { _context = context; _resource = textViewResourceId; _objects = objects; }
+
+        public override int Count => _objects.Count;
+        public override Java.Lang.Object GetItem(int position) => _objects[position]?.ToString();
+        public override long GetItemId(int position) => position;
+
+        public void SetDropDownViewResource(int resource) { }
+
+        public override View GetView(int position, View convertView, ViewGroup parent)
+        {
+            var view = convertView ?? LayoutInflater.From(_context).Inflate(_resource, parent, false);
+            var text = view as TextView ?? view.FindViewById<TextView>(Android.Resource.Id.Text1);
+            text.Text = _objects[position]?.ToString();
+            return view;
+        }
+    }
+
+    /// <summary>An adapter view shows its adapter's item views as its children.</summary>
+    public abstract class AdapterView : ViewGroup
+    {
+        IAdapter _adapter;
+
+        protected AdapterView(Context context) : base(context) { }
+        protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public event EventHandler<ItemClickEventArgs> ItemClick;
+
+        public IAdapter Adapter
+        {
+            get => _adapter;
+            set
+            {
+                if (_adapter is BaseAdapter old) old.Changed -= OnDataSetChanged;
+                _adapter = value;
+                if (_adapter is BaseAdapter adapter) adapter.Changed += OnDataSetChanged;
+                OnDataSetChanged();
+            }
+        }
+
+        protected virtual void OnDataSetChanged()
+        {
+            RemoveAllViews();
+            if (_adapter == null) return;
+            for (var i = 0; i < _adapter.Count; i++) AddView(_adapter.GetView(i, null, this));
+        }
+
+        internal void RaiseItemClick(int position, View view) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, Adapter.GetItemId(position)));
+
+        public class ItemClickEventArgs : EventArgs
+        {
+            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
+            public AdapterView Parent { get; }
+            public View View { get; }
+            public int Position { get; }
+            public long Id { get; }
+        }
+
+        public class ItemSelectedEventArgs : EventArgs
+        {
+            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
+            public AdapterView Parent { get; }
+            public View View { get; }
+            public int Position { get; }
+            public long Id { get; }
+        }
+    }
+
+    public class ListView : AdapterView
+    {
+        public ListView(Context context) : base(context) { }
+        public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class GridView : AdapterView
+    {
+        public GridView(Context context) : base(context) { }
+        public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public int NumColumns { get; set; } = 1;
+    }
+
+    /// <summary>Shows the selected item; a changed selection is reported later on the looper, as Android does after layout.</summary>
+    public class Spinner : AdapterView
+    {
+        int _reported = -1;
+        bool _pending;
+
+        public Spinner(Context context) : base(context) { }
+        public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public event EventHandler<ItemSelectedEventArgs> ItemSelected;
+
+        public int SelectedItemPosition { get; private set; } = -1;
+
+        public void SetSelection(int position) => SetSelection(position, false);
+
+        public void SetSelection(int position, bool animate)
+        {
+            if (Adapter == null || position < 0 || position >= Adapter.Count) return;
+            SelectedItemPosition = position;
+            OnDataSetChanged();
+        }
+
+        protected override void OnDataSetChanged()
+        {
+            RemoveAllViews();
+            if (Adapter == null || Adapter.Count == 0) { SelectedItemPosition = -1; return; }
+            if (SelectedItemPosition < 0 || SelectedItemPosition >= Adapter.Count) SelectedItemPosition = 0;
+            AddView(Adapter.GetView(SelectedItemPosition, null, this));
+            if (_pending) return;
+            _pending = true;
+            Looper.MainLooper?.Post(() =>
+            {
+                _pending = false;
+                if (Adapter == null || SelectedItemPosition < 0 || SelectedItemPosition == _reported) return;
+                _reported = SelectedItemPosition;
+                ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, GetChildAt(0), _reported, Adapter.GetItemId(_reported)));
+            });
+        }
+    }
+
+    public enum ToastLength
+    {
+        Short = 0,
+        Long = 1
+    }
+
+    public class Toast : Java.Lang.Object
+    {
+        string _text;
+
+        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast { _text = text };
+
+        public void Show() => DeviceOutput.Print("toast: " + _text);
+    }
+}

@@ -1,0 +1,97 @@
+// Stand-in for Android.Support.V4.App: fragments, the fragment activity, the state pager adapter, compat notifications.
+using System;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Device;
+
+namespace Android.Support.V4.App
+{
+    public class Fragment : Java.Lang.Object
+    {
+        public Android.App.Activity Activity { get; private set; }
+        public Context Context => Activity;
+        public Android.Views.View View { get; private set; }
+        public bool IsAdded => Activity != null;
+
+        public virtual void OnAttach(Context context) { }
+        public virtual void OnCreate(Bundle savedInstanceState) { }
+        public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+        public virtual void OnViewCreated(Android.Views.View view, Bundle savedInstanceState) { }
+        public virtual void OnDestroyView() { }
+
+        /// <summary>Attaches (once) and makes the fragment's view for a container.</summary>
+        internal Android.Views.View CreateView(Android.App.Activity activity, ViewGroup container)
+        {
+            if (Activity == null)
+            {
+                Activity = activity;
+                OnAttach(activity);
+                OnCreate(null);
+            }
+            View = OnCreateView(LayoutInflater.From(activity), container, null);
+            if (View != null) OnViewCreated(View, null);
+            return View;
+        }
+
+        internal void DestroyView()
+        {
+            if (View == null) return;
+            OnDestroyView();
+            View = null;
+        }
+    }
+
+    public class FragmentManager : Java.Lang.Object
+    {
+        internal FragmentManager(Android.App.Activity activity) { Activity = activity; }
+        internal Android.App.Activity Activity { get; }
+    }
+
+    public class FragmentActivity : Android.App.Activity
+    {
+        FragmentManager _fragmentManager;
+        public FragmentManager SupportFragmentManager => _fragmentManager ??= new FragmentManager(this);
+    }
+
+    public abstract class FragmentStatePagerAdapter : V4.View.PagerAdapter
+    {
+        protected FragmentStatePagerAdapter(FragmentManager fm) { FragmentManager = fm; }
+        internal FragmentManager FragmentManager { get; }
+
+        public abstract Fragment GetItem(int position);
+
+        internal override Java.Lang.Object ItemAt(int position) => GetItem(position);
+        internal override Android.Views.View InstantiateView(V4.View.ViewPager pager, int position) => GetItem(position)?.CreateView(FragmentManager.Activity, pager);
+        internal override void DestroyView(int position) => GetItem(position)?.DestroyView();
+    }
+
+    public class NotificationCompat
+    {
+        public class Builder : Java.Lang.Object
+        {
+            readonly Notification _n = new Notification();
+
+            public Builder(Context context) { }
+
+            public Builder SetContentIntent(PendingIntent intent) { _n.ContentIntent = intent; return this; }
+            public Builder SetContentTitle(string title) { _n.Title = title; return this; }
+            public Builder SetContentText(string text) { _n.Text = text; return this; }
+            public Builder SetTicker(string tickerText) => this;
+            public Builder SetAutoCancel(bool autoCancel) { _n.AutoCancel = autoCancel; return this; }
+            public Builder SetSound(Android.Net.Uri sound) => this;
+            public Builder SetVibrate(long[] pattern) => this;
+            public Builder SetChannelId(string channelId) => this;
+            public Builder SetSmallIcon(int icon) => this;
+            public Notification Build() => _n;
+        }
+    }
+
+    public class NotificationManagerCompat : Java.Lang.Object
+    {
+        public static NotificationManagerCompat From(Context context) => new NotificationManagerCompat();
+        public void Notify(int id, Notification notification) => Phone.Current.Notify(id, notification);
+        public void Cancel(int id) => Phone.Current.CancelNotification(id);
+    }
+}

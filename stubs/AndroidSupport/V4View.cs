@@ -1,0 +1,129 @@
+// Stand-in for Android.Support.V4.View: ViewPager and PagerAdapter (pages within the offscreen limit are made; the current one is shown).
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Util;
+
+namespace Android.Support.V4.View
+{
+    public abstract class PagerAdapter : Java.Lang.Object
+    {
+        public const int PositionUnchanged = -1;
+        public const int PositionNone = -2;
+
+        internal event Action Changed;
+
+        public abstract int Count { get; }
+        public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
+        public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
+        public void NotifyDataSetChanged() => Changed?.Invoke();
+
+        internal virtual Java.Lang.Object ItemAt(int position) => null;
+        internal abstract Android.Views.View InstantiateView(ViewPager pager, int position);
+        internal abstract void DestroyView(int position);
+    }
+
+    public class ViewPager : Android.Views.ViewGroup
+    {
+        readonly Dictionary<int, Android.Views.View> _pages = new Dictionary<int, Android.Views.View>();
+        readonly List<IOnPageChangeListener> _listeners = new List<IOnPageChangeListener>();
+        PagerAdapter _adapter;
+        int _currentItem;
+        int _offscreenPageLimit = 1;
+
+        public ViewPager(Context context) : base(context) { }
+        public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public event EventHandler<PageSelectedEventArgs> PageSelected;
+        internal event Action AdapterChanged;
+
+        public PagerAdapter Adapter
+        {
+            get => _adapter;
+            set
+            {
+                if (_adapter != null) { _adapter.Changed -= DataSetChanged; DestroyAll(); }
+                _adapter = value;
+                _currentItem = 0;
+                if (_adapter != null) _adapter.Changed += DataSetChanged;
+                Populate();
+                AdapterChanged?.Invoke();
+            }
+        }
+
+        public int CurrentItem
+        {
+            get => _currentItem;
+            set
+            {
+                if (_adapter == null || _adapter.Count == 0) return;
+                var item = Math.Max(0, Math.Min(value, _adapter.Count - 1));
+                if (item == _currentItem) return;
+                _currentItem = item;
+                Populate();
+                PageSelected?.Invoke(this, new PageSelectedEventArgs(item));
+                foreach (var l in _listeners.ToArray()) l.OnPageSelected(item);
+            }
+        }
+
+        public int OffscreenPageLimit
+        {
+            get => _offscreenPageLimit;
+            set { _offscreenPageLimit = Math.Max(1, value); Populate(); }
+        }
+
+        public void AddOnPageChangeListener(IOnPageChangeListener listener) => _listeners.Add(listener);
+
+        internal Android.Views.View CurrentPage => _pages.TryGetValue(_currentItem, out var v) ? v : null;
+
+        void DataSetChanged()
+        {
+            foreach (var position in new List<int>(_pages.Keys))
+                if (_adapter.GetItemPosition(_adapter.ItemAt(position)) == PagerAdapter.PositionNone || position >= _adapter.Count) Destroy(position);
+            if (_currentItem >= _adapter.Count) _currentItem = Math.Max(0, _adapter.Count - 1);
+            Populate();
+            AdapterChanged?.Invoke();
+        }
+
+        void Populate()
+        {
+            if (_adapter == null) return;
+            for (var i = 0; i < _adapter.Count; i++)
+            {
+                var inRange = Math.Abs(i - _currentItem) <= _offscreenPageLimit;
+                if (inRange && !_pages.ContainsKey(i))
+                {
+                    var view = _adapter.InstantiateView(this, i);
+                    _pages[i] = view;
+                    if (view != null) AddView(view);
+                }
+                else if (!inRange && _pages.ContainsKey(i)) Destroy(i);
+            }
+        }
+
+        void Destroy(int position)
+        {
+            if (_pages.TryGetValue(position, out var view) && view != null) RemoveView(view);
+            _pages.Remove(position);
+            _adapter.DestroyView(position);
+        }
+
+        void DestroyAll()
+        {
+            foreach (var position in new List<int>(_pages.Keys)) Destroy(position);
+        }
+
+        public class PageSelectedEventArgs : EventArgs
+        {
+            public PageSelectedEventArgs(int position) { Position = position; }
+            public int Position { get; }
+        }
+
+        public interface IOnPageChangeListener
+        {
+            void OnPageScrollStateChanged(int state);
+            void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels);
+            void OnPageSelected(int position);
+        }
+    }
+}

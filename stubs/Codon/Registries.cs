@@ -1,0 +1,36 @@
+// Stand-in for Codon's namespace alias and static resource registries (Codon.UI.Data).
+using System.Collections.Generic;
+
+namespace Codon.UI.Data
+{
+    public interface INamespaceAliasRegistry
+    {
+        void RegisterNamespaceAlias(string alias, string namespaceName, string assemblyName);
+    }
+
+    public class NamespaceAliasRegistry : INamespaceAliasRegistry
+    {
+        readonly Dictionary<string, string[]> _aliases = new Dictionary<string, string[]>();
+
+        public void RegisterNamespaceAlias(string alias, string namespaceName, string assemblyName)
+        {
+            _aliases[alias] = new[] { namespaceName, assemblyName };
+        }
+    }
+
+    public interface IStaticResourceRegistry
+    {
+        object this[string key] { get; set; }
+    }
+
+    public class StaticResourceRegistry : IStaticResourceRegistry
+    {
+        readonly Dictionary<string, object> _resources = new Dictionary<string, object>();
+
+        public object this[string key]
+        {
+            get { return _resources[key]; }
+            set { _resources[key] = value; }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the CurrentActivity plugin: holds the application and the activity in front.
+using Android.App;
+
+namespace Plugin.CurrentActivity
+{
+    public interface ICurrentActivity
+    {
+        Activity Activity { get; set; }
+
+        void Init(Application application);
+    }
+
+    public class CurrentActivityImplementation : ICurrentActivity
+    {
+        public Activity Activity { get; set; }
+
+        // The app sets Activity itself from its lifecycle callbacks.
+        public void Init(Application application)
+        {
+        }
+    }
+
+    public static class CrossCurrentActivity
+    {
+        public static ICurrentActivity Current { get; } = new CurrentActivityImplementation();
+    }
+}
