@@ -55,6 +55,20 @@ namespace Device
         {
             v.SetFrame(left, top, width, height);
             if (!(v is ViewGroup g)) return;
+            if (g is GridView grid && grid.NumColumns > 1)
+            {
+                var cell = width / grid.NumColumns;
+                int row = 0, rowHeight = 0, column = 0;
+                foreach (var c in g.Children)
+                {
+                    if (!Shown(c)) continue;
+                    var m = Measure(c, cell, height);
+                    Place(c, column * cell, row, m.W, m.H);
+                    rowHeight = Math.Max(rowHeight, m.H);
+                    if (++column == grid.NumColumns) { column = 0; row += rowHeight; rowHeight = 0; }
+                }
+                return;
+            }
             if (g is LinearLayout || (g is AdapterView && !(g is Spinner)))
             {
                 var vertical = Vertical(g);

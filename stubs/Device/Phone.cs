@@ -86,11 +86,11 @@ namespace Device
             switch (parts[0])
             {
                 case "screen": break;
-                case "tap": Invoke(() => Find(Arg(1)).PerformClick()); break;
-                case "item": Invoke(() => Item(Find<AdapterView>(Arg(1)), int.Parse(Arg(2)))); break;
-                case "select": Invoke(() => Select(Find<Spinner>(Arg(1)), int.Parse(Arg(2)))); break;
+                case "tap": Invoke(() => Enabled(Find(Arg(1))).PerformClick()); break;
+                case "item": Invoke(() => Item(Enabled(Find<AdapterView>(Arg(1))), int.Parse(Arg(2)))); break;
+                case "select": Invoke(() => Select(Enabled(Find<Spinner>(Arg(1))), int.Parse(Arg(2)))); break;
                 case "page": Invoke(() => Page(Find(Arg(1)), int.Parse(Arg(2)))); break;
-                case "check": Invoke(() => Find<CompoundButton>(Arg(1)).Checked = Arg(2) == "on"); break;
+                case "check": Invoke(() => Enabled(Find<CompoundButton>(Arg(1))).Checked = Arg(2) == "on"); break;
                 case "draw": Draw(Arg(1), parts.Skip(2).ToArray()); break;
                 case "back": Invoke(Back); break;
                 case "button": Invoke(() => TopDialog().Click(Arg(1) == "positive" ? -1 : Arg(1) == "negative" ? -2 : -3)); break;
@@ -308,6 +308,9 @@ namespace Device
             return null;
         }
 
+        /// <summary>A disabled view takes no touch, as on Android.</summary>
+        static T Enabled<T>(T view) where T : View => view.Enabled ? view : throw new ArgumentException(Current.Resources.GetName(view.Id) + " is disabled");
+
         static void Item(AdapterView list, int position)
         {
             var view = list.GetChildAt(position) ?? throw new ArgumentException("no item " + position);
@@ -330,7 +333,7 @@ namespace Device
 
         void Draw(string name, string[] points)
         {
-            var view = Invoke(() => Find(name));
+            var view = Invoke(() => Enabled(Find(name)));
             var xy = points.Select(p => p.Split(',')).Select(p => (X: float.Parse(p[0], CultureInfo.InvariantCulture), Y: float.Parse(p[1], CultureInfo.InvariantCulture))).ToArray();
             if (xy.Length == 0) throw new ArgumentException("draw needs points");
             for (var i = 0; i < xy.Length; i++)

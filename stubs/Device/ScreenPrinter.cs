@@ -35,7 +35,7 @@ namespace Device
                     PrintView(sb, d.ContentView, 1);
                 }
                 var names = new Dictionary<int, string> { [-1] = "positive", [-2] = "negative", [-3] = "neutral" };
-                sb.Append("  buttons: ").Append(string.Join("  ", d.Buttons.Select(b => "[" + names[b.Key] + "] " + Quote(b.Value.Text)))).Append('\n');
+                sb.Append("  buttons: ").Append(string.Join("  ", d.Buttons.OrderByDescending(b => b.Key).Select(b => "[" + names[b.Key] + "] " + Quote(b.Value.Text)))).Append('\n');
             }
             return sb.ToString();
         }

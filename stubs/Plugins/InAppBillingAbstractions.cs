@@ -21,8 +21,7 @@ namespace Plugin.InAppBilling.Abstractions
         Restored,
         Deferred,
         FreeTrial,
-        PaymentPending,
-        Unknown
+        PaymentPending
     }
 
     public enum PurchaseError
@@ -33,12 +32,8 @@ namespace Plugin.InAppBilling.Abstractions
 
     public class InAppBillingProduct
     {
-        public string Name { get; set; }
-        public string Description { get; set; }
         public string ProductId { get; set; }
         public string LocalizedPrice { get; set; }
-        public string CurrencyCode { get; set; }
-        public long MicrosPrice { get; set; }
     }
 
     public class InAppBillingPurchase
@@ -47,7 +42,6 @@ namespace Plugin.InAppBilling.Abstractions
         public string ProductId { get; set; }
         public string PurchaseToken { get; set; }
         public PurchaseState State { get; set; }
-        public DateTime TransactionDateUtc { get; set; }
     }
 
     public class InAppBillingPurchaseException : Exception

@@ -245,12 +245,6 @@ namespace ReDraw.Shared.ViewModels
             await SystemService.Launch("https://page.redrawgame.example/");
         }
 
-        public async Task BuyFull()
-        {
-            FX(Effect.Action);
-            await SystemService.LaunchKnown(SystemActivity.Purchase);
-        }
-
         public void OpenPurchasePage()
         {
             FX(Effect.Action);

@@ -20,11 +20,10 @@ namespace ReDraw.Tests.Shared
             return vm;
         }
 
-        // Every third figure point, 3 px off: the gaps must be filled in to match the figure.
+        // The figure's corners, 3 px off: the gaps must be filled in to match the figure.
         private static List<SavedStroke> Trace(Level level) => level.Strokes.Select(s => new SavedStroke
         {
-            InkPoints = s.InkPoints.Where((p, i) => i % 3 == 0 || i == s.InkPoints.Count - 1)
-                .Select(p => new SavedPoint { X = p.X + 3, Y = p.Y + 3 }).ToList()
+            InkPoints = s.InkPoints.Select(p => new SavedPoint { X = p.X + 3, Y = p.Y + 3 }).ToList()
         }).ToList();
 
         // A zigzag to the right of the figure.
