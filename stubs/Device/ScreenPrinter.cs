@@ -75,6 +75,7 @@ namespace Device
                 if (image.ImageBitmap != null) s.Append(" image=bitmap ").Append(image.ImageBitmap.Width).Append('x').Append(image.ImageBitmap.Height);
                 else if (image.ImageResource != 0) s.Append(" image=").Append(Phone.Current.Resources.GetName(image.ImageResource));
             }
+            if (!(view is ViewGroup) && !(view is TextView) && view.BackgroundColor.HasValue) s.Append(" color=").Append(view.BackgroundColor.Value.ToString());
             if (view is Spinner spinner && spinner.Adapter != null)
             {
                 s.Append(" selected=").Append(spinner.SelectedItemPosition).Append('/').Append(spinner.Adapter.Count);

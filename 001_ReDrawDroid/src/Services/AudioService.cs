@@ -24,6 +24,12 @@ namespace ReDraw.Droid.Services
         };
 
         private readonly Dictionary<Effect, MediaPlayer> _players = new Dictionary<Effect, MediaPlayer>();
+        private readonly ISettingsService _settingsService;
+
+        public AudioService(ISettingsService settingsService)
+        {
+            _settingsService = settingsService;
+        }
 
         public Task InitSound()
         {
@@ -38,11 +44,14 @@ namespace ReDraw.Droid.Services
             return Task.CompletedTask;
         }
 
-        public void Play(Effect effect)
+        public async void Play(Effect effect)
         {
             MediaPlayer player;
             // Nothing plays before InitSound; a loop already playing goes on.
             if (!_players.TryGetValue(effect, out player) || (player.Looping && player.IsPlaying)) { return; }
+
+            // The drawing loop is played without FX, so effects are checked here too.
+            if (effect != Effect.MusicLooping && !await _settingsService.GetIsEffectsOn()) { return; }
 
             player.SeekTo(0);
             player.Start();
