@@ -19,9 +19,7 @@ namespace Android.Animation
 
     public abstract class Animator : Java.Lang.Object
     {
-        public event EventHandler AnimationStart;
         public event EventHandler AnimationEnd;
-        public event EventHandler AnimationCancel;
 
         public bool IsRunning { get; protected set; }
 
@@ -30,17 +28,8 @@ namespace Android.Animation
 
         public virtual void Cancel()
         {
-            if (!IsRunning) return;
-            AnimationCancel?.Invoke(this, EventArgs.Empty);
-            Finish();
-        }
-
-        public virtual void End()
-        {
             if (IsRunning) Finish();
         }
-
-        protected void RaiseStart() => AnimationStart?.Invoke(this, EventArgs.Empty);
 
         protected void Finish()
         {
@@ -67,7 +56,6 @@ namespace Android.Animation
         public event EventHandler<AnimatorUpdateEventArgs> Update;
 
         public static ValueAnimator OfInt(params int[] values) => new ValueAnimator { _ints = values };
-        public static ValueAnimator OfFloat(params float[] values) => new ValueAnimator { _floats = values };
 
         protected void SetValues(float[] values) => _floats = values;
 
@@ -78,7 +66,6 @@ namespace Android.Animation
         {
             IsRunning = true;
             _generation++;
-            RaiseStart();
             Prepare();
             if (RepeatCount != Infinite)
             {
@@ -107,14 +94,6 @@ namespace Android.Animation
         public override void Pause() => _generation++;
 
         public override void Cancel() { _generation++; base.Cancel(); }
-
-        public override void End()
-        {
-            if (!IsRunning) return;
-            _generation++;
-            Apply(1f);
-            Finish();
-        }
 
         protected virtual void Prepare() { }
 

@@ -41,9 +41,4 @@ namespace Android.Views.Animations
     {
         public float GetInterpolation(float input) => 1f - (1f - input) * (1f - input);
     }
-
-    public class LinearInterpolator : Java.Lang.Object, IInterpolator
-    {
-        public float GetInterpolation(float input) => input;
-    }
 }

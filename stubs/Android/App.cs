@@ -12,9 +12,6 @@ namespace Android.App
     public sealed class ApplicationAttribute : Attribute
     {
         public bool Debuggable { get; set; }
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -23,7 +20,6 @@ namespace Android.App
         public bool MainLauncher { get; set; }
         public string Label { get; set; }
         public string Icon { get; set; }
-        public string Theme { get; set; }
         public bool NoHistory { get; set; }
         public Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public Content.PM.ScreenOrientation ScreenOrientation { get; set; }
@@ -70,7 +66,6 @@ namespace Android.App
 
         public Intent Intent { get; set; }
         public bool IsFinishing { get; internal set; }
-        public string Title { get; set; }
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public IWindowManager WindowManager { get; } = new WindowManagerImpl();
@@ -79,14 +74,13 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState) => Application.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
         protected virtual void OnStart() => Application.Dispatch(c => c.OnActivityStarted(this));
-        protected virtual void OnRestart() { }
         protected virtual void OnResume() => Application.Dispatch(c => c.OnActivityResumed(this));
         protected virtual void OnPause() => Application.Dispatch(c => c.OnActivityPaused(this));
         protected virtual void OnStop() => Application.Dispatch(c => c.OnActivityStopped(this));
         protected virtual void OnDestroy() => Application.Dispatch(c => c.OnActivityDestroyed(this));
 
         internal void PerformCreate() { State = LifeState.Created; OnCreate(null); }
-        internal void PerformStart() { if (State == LifeState.Stopped) OnRestart(); State = LifeState.Started; OnStart(); }
+        internal void PerformStart() { State = LifeState.Started; OnStart(); }
         internal void PerformResume() { State = LifeState.Resumed; OnResume(); }
         internal void PerformPause() { State = LifeState.Paused; OnPause(); }
         internal void PerformStop() { State = LifeState.Stopped; OnStop(); }
@@ -118,12 +112,6 @@ namespace Android.App
         public View FindViewById(int id) => Content.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => Content.FindViewById(id) as T;
 
-        public void RunOnUiThread(Action action)
-        {
-            if (Looper.MyLooper() != null) action();
-            else Looper.MainLooper?.Post(action);
-        }
-
         sealed class FrameLayoutContent : Widget.FrameLayout
         {
             public FrameLayoutContent(Android.Content.Context context) : base(context) { Id = Android.Resource.Id.Content; }
@@ -148,7 +136,6 @@ namespace Android.App
         internal View ContentView { get; set; }
 
         public event EventHandler CancelEvent;
-        public event EventHandler DismissEvent;
 
         public void SetTitle(string title) => TitleText = title;
 
@@ -163,7 +150,6 @@ namespace Android.App
             if (!IsShowing) return;
             IsShowing = false;
             Phone.Current.CloseDialog(this);
-            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Cancel()
@@ -218,7 +204,6 @@ namespace Android.App
     {
         public void CreateNotificationChannel(NotificationChannel channel) { }
         public void Notify(int id, Notification notification) => Phone.Current.Notify(id, notification);
-        public void Cancel(int id) => Phone.Current.CancelNotification(id);
     }
 
     [Flags]

@@ -65,13 +65,10 @@ namespace Android.Content
         public Bundle Extras => _extras == null ? null : new Bundle(_extras);
 
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
-        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
 
         Intent Put(string name, object value) { (_extras ??= new Bundle()).Values[name] = value; return this; }
         public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, string[] value) => Put(name, value);
-        public Intent PutExtra(string name, int value) => Put(name, value);
-        public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtras(Bundle extras) { foreach (var kv in extras.Values) Put(kv.Key, kv.Value); return this; }
         public Intent PutExtras(Intent src) => src._extras == null ? this : PutExtras(src._extras);
 
@@ -104,7 +101,6 @@ namespace Android.Content.PM
     public enum ConfigChanges
     {
         Orientation = 0x80,
-        KeyboardHidden = 0x20,
         ScreenSize = 0x400
     }
 
@@ -123,9 +119,7 @@ namespace Android.Content.PM
 
     public class PackageInfo : Java.Lang.Object
     {
-        public string PackageName { get; set; }
         public string VersionName { get; set; }
-        public int VersionCode { get; set; }
     }
 
     public class PackageManager : Java.Lang.Object
@@ -133,7 +127,7 @@ namespace Android.Content.PM
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             var res = Phone.Current.Resources;
-            return new PackageInfo { PackageName = res.PackageName, VersionName = res.VersionName, VersionCode = res.VersionCode };
+            return new PackageInfo { VersionName = res.VersionName };
         }
 
         public Intent GetLaunchIntentForPackage(string packageName)
@@ -169,6 +163,5 @@ namespace Android.Content.Res
         public ColorStateList(int[][] states, int[] colors) { States = states; Colors = colors; }
         internal int[][] States { get; }
         internal int[] Colors { get; }
-        public int DefaultColor => Colors.Length > 0 ? Colors[0] : 0;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Android.Graphics: Color, Point, PointF, Path, Paint, Canvas, Bitmap and BitmapFactory, drawn with SkiaSharp.
+// Stand-in for Android.Graphics: Color, Point, Path, Paint, Canvas, Bitmap and BitmapFactory, drawn with SkiaSharp.
 using System;
 using System.IO;
 using SkiaSharp;
@@ -23,16 +23,8 @@ namespace Android.Graphics
         public int ToArgb() => _argb;
 
         public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
-        public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);
-        public static Color ParseColor(string colorString)
-        {
-            var hex = colorString.TrimStart('#');
-            var v = Convert.ToUInt32(hex, 16);
-            return new Color((int)(hex.Length == 6 ? v | 0xff000000 : v));
-        }
 
         public static Color Transparent => new Color(0);
-        public static Color Black => new Color(unchecked((int)0xff000000));
         public static Color White => new Color(unchecked((int)0xffffffff));
         public static Color Red => new Color(unchecked((int)0xffff0000));
 
@@ -50,24 +42,12 @@ namespace Android.Graphics
         public Point(int x, int y) { X = x; Y = y; }
     }
 
-    public class PointF : Java.Lang.Object
-    {
-        public float X, Y;
-        public PointF() { }
-        public PointF(float x, float y) { X = x; Y = y; }
-    }
-
     public class Path : Java.Lang.Object
     {
         internal readonly SKPath Sk = new SKPath();
 
-        public Path() { }
-        public Path(Path src) { Sk.AddPath(src.Sk); }
-
-        public bool IsEmpty => Sk.IsEmpty;
         public void MoveTo(float x, float y) => Sk.MoveTo(x, y);
         public void LineTo(float x, float y) => Sk.LineTo(x, y);
-        public void QuadTo(float x1, float y1, float x2, float y2) => Sk.QuadTo(x1, y1, x2, y2);
         public void Reset() => Sk.Reset();
     }
 
@@ -75,13 +55,9 @@ namespace Android.Graphics
     {
         internal readonly SKPaint Sk = new SKPaint { Color = SKColors.Black };
 
-        public Paint() { }
-        public Paint(PaintFlags flags) { AntiAlias = (flags & PaintFlags.AntiAlias) != 0; }
-
         public Color Color { get => new Color((int)(uint)Sk.Color); set => Sk.Color = value.ToSk(); }
         public float StrokeWidth { get => Sk.StrokeWidth; set => Sk.StrokeWidth = value; }
         public bool AntiAlias { get => Sk.IsAntialias; set => Sk.IsAntialias = value; }
-        public int Alpha { get => Sk.Color.Alpha; set => Sk.Color = Sk.Color.WithAlpha((byte)value); }
         public Cap StrokeCap { get => Cap.Of(Sk.StrokeCap); set => Sk.StrokeCap = value.Sk; }
         public Join StrokeJoin { get => Join.Of(Sk.StrokeJoin); set => Sk.StrokeJoin = value.Sk; }
 
@@ -117,12 +93,6 @@ namespace Android.Graphics
         }
     }
 
-    [Flags]
-    public enum PaintFlags
-    {
-        AntiAlias = 1
-    }
-
     public class Canvas : Java.Lang.Object
     {
         internal readonly SKCanvas Sk;
@@ -134,12 +104,9 @@ namespace Android.Graphics
 
         public void DrawColor(Color color) => Sk.DrawColor(color.ToSk(), SKBlendMode.SrcOver);
         public void DrawPath(Path path, Paint paint) => Sk.DrawPath(path.Sk, paint.Sk);
-        public void DrawLine(float startX, float startY, float stopX, float stopY, Paint paint) => Sk.DrawLine(startX, startY, stopX, stopY, paint.Sk);
-        public void DrawCircle(float cx, float cy, float radius, Paint paint) => Sk.DrawCircle(cx, cy, radius, paint.Sk);
         public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) => Sk.DrawBitmap(bitmap.Sk, left, top, paint?.Sk);
         public int Save() => Sk.Save();
         public void Restore() => Sk.Restore();
-        public void Scale(float sx, float sy) => Sk.Scale(sx, sy);
         public void Translate(float dx, float dy) => Sk.Translate(dx, dy);
     }
 
@@ -159,9 +126,6 @@ namespace Android.Graphics
             return new Bitmap(sk);
         }
 
-        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
-            => new Bitmap(src.Sk.Resize(new SKImageInfo(dstWidth, dstHeight, SKColorType.Rgba8888, SKAlphaType.Premul), new SKSamplingOptions(filter ? SKFilterMode.Linear : SKFilterMode.Nearest)));
-
         public bool Compress(CompressFormat format, int quality, Stream stream)
         {
             using (var data = Sk.Encode(format.Sk, quality))
@@ -171,8 +135,6 @@ namespace Android.Graphics
                 return true;
             }
         }
-
-        public void Recycle() { }
 
         public sealed class Config : Java.Lang.Object
         {
@@ -201,8 +163,6 @@ namespace Android.Graphics
         }
 
         public static Bitmap DecodeFile(string pathName) => File.Exists(pathName) ? Of(SKBitmap.Decode(pathName)) : null;
-
-        public static Bitmap DecodeStream(Stream stream) => Of(SKBitmap.Decode(stream));
 
         public static Bitmap DecodeResource(Content.Res.Resources res, int id)
         {

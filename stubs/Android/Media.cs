@@ -25,19 +25,14 @@ namespace Android.Media
         public bool Looping { get; set; }
         public bool IsPlaying { get; private set; }
 
-        public event EventHandler Completion;
-
         public void Start()
         {
-            IsPlaying = true;
             DeviceOutput.Print("sound: " + _name + (Looping ? " (loop)" : ""));
-            if (!Looping) { IsPlaying = false; Completion?.Invoke(this, EventArgs.Empty); }
+            // A sound that does not loop is over at once.
+            IsPlaying = Looping;
         }
 
         public void Pause() => IsPlaying = false;
-        public void Stop() => IsPlaying = false;
         public void SeekTo(int msec) { }
-        public void SetVolume(float leftVolume, float rightVolume) { }
-        public void Release() => IsPlaying = false;
     }
 }

@@ -7,7 +7,6 @@ namespace Android.Net
         Uri(string text) { _text = text; }
 
         public static Uri Parse(string uriString) => new Uri(uriString);
-        public string Scheme => _text.Contains(":") ? _text.Substring(0, _text.IndexOf(':')) : null;
         public override string ToString() => _text;
     }
 

@@ -12,12 +12,9 @@ namespace Android.OS
         public Bundle() { }
         public Bundle(Bundle other) { if (other != null) foreach (var kv in other.Values) Values[kv.Key] = kv.Value; }
 
-        public ICollection<string> KeySet() => Values.Keys;
+        internal object Get(string key) => Values.TryGetValue(key, out var v) ? v : null;
         public bool ContainsKey(string key) => Values.ContainsKey(key);
-        public object Get(string key) => Values.TryGetValue(key, out var v) ? v : null;
         public string GetString(string key) => Get(key) as string;
-        public void PutString(string key, string value) => Values[key] = value;
-        public bool IsEmpty => Values.Count == 0;
     }
 
     public enum BuildVersionCodes
@@ -78,11 +75,6 @@ namespace Android.OS
                 if (!background && delayMillis == 0) _lastActivity = Now;
                 Monitor.PulseAll(_lock);
             }
-        }
-
-        internal void RemoveAll(Func<Action, bool> match)
-        {
-            lock (_lock) _queue.RemoveAll(m => match(m.Action));
         }
 
         /// <summary>Runs messages on the calling (main) thread until Quit.</summary>
@@ -161,11 +153,9 @@ namespace Android.OS
     {
         readonly Looper _looper;
 
-        public Handler() : this(Looper.MyLooper()) { }
         public Handler(Looper looper) { _looper = looper; }
 
         public bool Post(Action action) { _looper?.Post(action); return _looper != null; }
         public bool Post(Java.Lang.IRunnable runnable) => Post(runnable.Run);
-        public bool PostDelayed(Action action, long delayMillis) { _looper?.Post(action, delayMillis); return _looper != null; }
     }
 }

@@ -5,13 +5,11 @@ namespace Android.Util
 {
     public interface IAttributeSet
     {
-        string GetAttributeValue(string namespaceUri, string name);
     }
 
     internal sealed class XmlAttributeSet : Java.Lang.Object, IAttributeSet
     {
-        readonly XElement _element;
-        public XmlAttributeSet(XElement element) { _element = element; }
-        public string GetAttributeValue(string namespaceUri, string name) => _element.Attribute(XName.Get(name, namespaceUri ?? string.Empty))?.Value;
+        public XmlAttributeSet(XElement element) { Element = element; }
+        internal XElement Element { get; }
     }
 }

@@ -16,8 +16,6 @@ namespace Android.Views
         Gone = 8
     }
 
-    public interface IViewParent { }
-
     public class View : Java.Lang.Object
     {
         int _width, _height;
@@ -31,9 +29,7 @@ namespace Android.Views
         public XElement LayoutElement { get; set; }
         public ViewStates Visibility { get; set; }
         public bool Enabled { get; set; } = true;
-        public IViewParent Parent => ParentGroup;
         internal ViewGroup ParentGroup { get; set; }
-        public View RootView { get { View v = this; while (v.ParentGroup != null) v = v.ParentGroup; return v; } }
 
         public float Alpha { get; set; } = 1f;
         public float ScaleX { get; set; } = 1f;
@@ -63,7 +59,6 @@ namespace Android.Views
         public Animations.Animation Animation { get; private set; }
 
         public event EventHandler Click;
-        public event EventHandler<TouchEventArgs> Touch;
 
         internal bool HasClickHandlers => Click != null;
 
@@ -80,17 +75,6 @@ namespace Android.Views
             if (Click == null) return false;
             Click(this, EventArgs.Empty);
             return true;
-        }
-
-        public virtual bool DispatchTouchEvent(MotionEvent e)
-        {
-            if (Touch != null)
-            {
-                var args = new TouchEventArgs(true, e);
-                Touch(this, args);
-                if (args.Handled) return true;
-            }
-            return OnTouchEvent(e);
         }
 
         public virtual bool OnTouchEvent(MotionEvent e) => false;
@@ -128,16 +112,9 @@ namespace Android.Views
 
         public virtual View FindViewById(int id) => Id == id ? this : null;
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
-
-        public class TouchEventArgs : EventArgs
-        {
-            public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
-            public bool Handled { get; set; }
-            public MotionEvent Event { get; }
-        }
     }
 
-    public class ViewGroup : View, IViewParent
+    public class ViewGroup : View
     {
         internal readonly List<View> Children = new List<View>();
 
@@ -209,30 +186,19 @@ namespace Android.Views
         Down = 0,
         Up = 1,
         Move = 2,
-        Cancel = 3,
-        PointerDown = 5,
-        PointerUp = 6,
-        Mask = 255
+        Cancel = 3
     }
 
     public sealed class MotionEvent : Java.Lang.Object
     {
         readonly float _x, _y;
 
-        internal MotionEvent(MotionEventActions action, float x, float y, long time) { Action = action; _x = x; _y = y; EventTime = time; }
+        internal MotionEvent(MotionEventActions action, float x, float y) { Action = action; _x = x; _y = y; }
 
         public MotionEventActions Action { get; }
         public MotionEventActions ActionMasked => Action;
-        public int ActionIndex => 0;
-        public int PointerCount => 1;
-        public long EventTime { get; }
-        public float RawX => _x;
-        public float RawY => _y;
-        public int GetPointerId(int pointerIndex) => 0;
         public float GetX() => _x;
         public float GetY() => _y;
-        public float GetX(int pointerIndex) => _x;
-        public float GetY(int pointerIndex) => _y;
     }
 
     public interface IWindowManager

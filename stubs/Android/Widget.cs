@@ -19,8 +19,6 @@ namespace Android.Widget
 
         public string Text { get => _text?.ToString() ?? string.Empty; set => _text = new Java.Lang.String(value); }
         public Java.Lang.ICharSequence TextFormatted { get => _text; set => _text = value; }
-        public string Hint { get; set; }
-        public float TextSize { get; set; } = 14f;
         public Text.Method.IMovementMethod MovementMethod { get; set; }
         internal Color? TextColor { get; private set; }
 
@@ -76,12 +74,6 @@ namespace Android.Widget
         public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
-    public class CheckBox : CompoundButton
-    {
-        public CheckBox(Context context) : base(context) { }
-        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
     public class ImageView : View
     {
         public ImageView(Context context) : base(context) { }
@@ -98,21 +90,6 @@ namespace Android.Widget
             var bitmap = ImageBitmap ?? (ImageResource != 0 ? BitmapFactory.DecodeResource(null, ImageResource) : null);
             if (bitmap != null) canvas.DrawBitmap(bitmap, 0, 0, null);
         }
-    }
-
-    public class ImageButton : ImageView
-    {
-        public ImageButton(Context context) : base(context) { }
-        public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class ProgressBar : View
-    {
-        public ProgressBar(Context context) : base(context) { }
-        public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public int Progress { get; set; }
-        public int Max { get; set; } = 100;
     }
 
     public enum Orientation
@@ -135,12 +112,6 @@ namespace Android.Widget
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context) : base(context) { }
-        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
     public class ScrollView : FrameLayout
     {
         public ScrollView(Context context) : base(context) { }
@@ -155,11 +126,7 @@ namespace Android.Widget
         View GetView(int position, View convertView, ViewGroup parent);
     }
 
-    public interface IListAdapter : IAdapter { }
-
-    public interface ISpinnerAdapter : IAdapter { }
-
-    public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
+    public abstract class BaseAdapter : Java.Lang.Object, IAdapter
     {
         internal event Action Changed;
 
@@ -168,15 +135,7 @@ namespace Android.Widget
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
 
-        public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
-
         public void NotifyDataSetChanged() => Changed?.Invoke();
-    }
-
-    public abstract class BaseAdapter<T> : BaseAdapter
-    {
-        public abstract T this[int position] { get; }
-        public override Java.Lang.Object GetItem(int position) => null;
     }
 
     public class ArrayAdapter<T> : BaseAdapter

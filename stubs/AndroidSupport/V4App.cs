@@ -13,13 +13,10 @@ namespace Android.Support.V4.App
         public Android.App.Activity Activity { get; private set; }
         public Context Context => Activity;
         public Android.Views.View View { get; private set; }
-        public bool IsAdded => Activity != null;
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
-        public virtual void OnViewCreated(Android.Views.View view, Bundle savedInstanceState) { }
-        public virtual void OnDestroyView() { }
 
         /// <summary>Attaches (once) and makes the fragment's view for a container.</summary>
         internal Android.Views.View CreateView(Android.App.Activity activity, ViewGroup container)
@@ -31,16 +28,10 @@ namespace Android.Support.V4.App
                 OnCreate(null);
             }
             View = OnCreateView(LayoutInflater.From(activity), container, null);
-            if (View != null) OnViewCreated(View, null);
             return View;
         }
 
-        internal void DestroyView()
-        {
-            if (View == null) return;
-            OnDestroyView();
-            View = null;
-        }
+        internal void DestroyView() => View = null;
     }
 
     public class FragmentManager : Java.Lang.Object
@@ -92,6 +83,5 @@ namespace Android.Support.V4.App
     {
         public static NotificationManagerCompat From(Context context) => new NotificationManagerCompat();
         public void Notify(int id, Notification notification) => Phone.Current.Notify(id, notification);
-        public void Cancel(int id) => Phone.Current.CancelNotification(id);
     }
 }

@@ -8,14 +8,13 @@ namespace Android.Support.V4.View
 {
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        public const int PositionUnchanged = -1;
         public const int PositionNone = -2;
 
         internal event Action Changed;
 
         public abstract int Count { get; }
         public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
-        public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
+        public virtual int GetItemPosition(Java.Lang.Object @object) => -1;
         public void NotifyDataSetChanged() => Changed?.Invoke();
 
         internal virtual Java.Lang.Object ItemAt(int position) => null;
@@ -26,7 +25,6 @@ namespace Android.Support.V4.View
     public class ViewPager : Android.Views.ViewGroup
     {
         readonly Dictionary<int, Android.Views.View> _pages = new Dictionary<int, Android.Views.View>();
-        readonly List<IOnPageChangeListener> _listeners = new List<IOnPageChangeListener>();
         PagerAdapter _adapter;
         int _currentItem;
         int _offscreenPageLimit = 1;
@@ -62,7 +60,6 @@ namespace Android.Support.V4.View
                 _currentItem = item;
                 Populate();
                 PageSelected?.Invoke(this, new PageSelectedEventArgs(item));
-                foreach (var l in _listeners.ToArray()) l.OnPageSelected(item);
             }
         }
 
@@ -71,8 +68,6 @@ namespace Android.Support.V4.View
             get => _offscreenPageLimit;
             set { _offscreenPageLimit = Math.Max(1, value); Populate(); }
         }
-
-        public void AddOnPageChangeListener(IOnPageChangeListener listener) => _listeners.Add(listener);
 
         internal Android.Views.View CurrentPage => _pages.TryGetValue(_currentItem, out var v) ? v : null;
 
@@ -117,13 +112,6 @@ namespace Android.Support.V4.View
         {
             public PageSelectedEventArgs(int position) { Position = position; }
             public int Position { get; }
-        }
-
-        public interface IOnPageChangeListener
-        {
-            void OnPageScrollStateChanged(int state);
-            void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels);
-            void OnPageSelected(int position);
         }
     }
 }

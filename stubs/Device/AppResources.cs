@@ -20,7 +20,6 @@ namespace Device
         public string Folder { get; }
         public string PackageName { get; } = "app";
         public string VersionName { get; } = "1.0";
-        public int VersionCode { get; } = 1;
 
         public AppResources(Assembly app)
         {
@@ -54,7 +53,6 @@ namespace Device
                 var root = XDocument.Load(manifest).Root;
                 PackageName = (string)root.Attribute("package") ?? PackageName;
                 VersionName = (string)root.Attribute(Android + "versionName") ?? VersionName;
-                VersionCode = int.TryParse((string)root.Attribute(Android + "versionCode"), out var code) ? code : VersionCode;
             }
         }
 

@@ -98,7 +98,6 @@ namespace Device
                     case "alpha": view.Alpha = float.Parse(v, CultureInfo.InvariantCulture); break;
                     case "orientation" when view is LinearLayout linear: linear.Orientation = v == "vertical" ? Orientation.Vertical : Orientation.Horizontal; break;
                     case "text" when view is TextView text: text.Text = v.StartsWith("@") ? null : v; break;
-                    case "hint" when view is TextView hinted: hinted.Hint = v; break;
                     case "checked" when view is CompoundButton button: button.Checked = v == "true"; break;
                     case "numColumns" when view is GridView grid && int.TryParse(v, out var columns): grid.NumColumns = columns; break;
                     case "textColor" when view is TextView colored && (v.StartsWith("#") || v.StartsWith("@color/")): colored.SetTextColor(new Android.Graphics.Color(res.ParseColor(v))); break;

@@ -45,7 +45,7 @@ namespace Device
                 var lines = t.Text.Split('\n');
                 var longest = 0;
                 foreach (var l in lines) longest = Math.Max(longest, l.Length);
-                return ((int)(longest * t.TextSize * 0.6f), (int)(lines.Length * t.TextSize * 1.5f));
+                return (longest * 8, lines.Length * 21);
             }
             if (v is ImageView i && i.ImageBitmap != null) return (i.ImageBitmap.Width, i.ImageBitmap.Height);
             return (0, 0);

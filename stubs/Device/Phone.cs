@@ -204,7 +204,6 @@ namespace Device
             var previous = Top;
             var activity = (Activity)Activator.CreateInstance(intent.Component);
             activity.Intent = intent;
-            activity.Title = intent.Component.GetCustomAttribute<ActivityAttribute>()?.Label;
             if (previous?.State == Activity.LifeState.Resumed) previous.PerformPause();
             _task.Add(activity);
             activity.PerformCreate();
@@ -276,8 +275,6 @@ namespace Device
             DeviceOutput.Print("notification " + id + ": " + notification.Title + " | " + notification.Text);
         }
 
-        internal void CancelNotification(int id) => _notifications.Remove(id);
-
         void OpenNotification(int id)
         {
             if (!_notifications.TryGetValue(id, out var n)) throw new ArgumentException("no notification " + id);
@@ -340,10 +337,10 @@ namespace Device
             {
                 var action = i == 0 ? MotionEventActions.Down : MotionEventActions.Move;
                 var p = xy[i];
-                _looper.Post(() => view.DispatchTouchEvent(new MotionEvent(action, p.X, p.Y, Looper.Now)));
+                _looper.Post(() => view.OnTouchEvent(new MotionEvent(action, p.X, p.Y)));
             }
             var last = xy[xy.Length - 1];
-            _looper.Post(() => view.DispatchTouchEvent(new MotionEvent(MotionEventActions.Up, last.X, last.Y, Looper.Now)));
+            _looper.Post(() => view.OnTouchEvent(new MotionEvent(MotionEventActions.Up, last.X, last.Y)));
         }
 
         static void Snap(View view, string file)

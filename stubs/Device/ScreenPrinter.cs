@@ -86,6 +86,8 @@ namespace Device
             if (view is ViewPager pager && pager.Adapter != null) s.Append(" page=").Append(pager.CurrentItem).Append('/').Append(pager.Adapter.Count);
             if (view is TabLayout tabs && tabs.Pager != null)
                 s.Append(" tabs: ").Append(string.Join(" | ", tabs.Tabs.Select((t, i) => i == tabs.Pager.CurrentItem ? "[" + t + "]" : t)));
+            // A view that says what it shows (e.g. a page indicator) is printed with that.
+            if (view.GetType().GetMethod("ToString", System.Type.EmptyTypes).DeclaringType != typeof(Java.Lang.Object)) s.Append(' ').Append(view.ToString());
             if (view.GetType().Assembly != typeof(View).Assembly && !(view is ViewGroup)) s.Append(' ').Append(view.Width).Append('x').Append(view.Height);
             if (!view.Enabled) s.Append(" (disabled)");
             if (view.Alpha < 1f) s.Append(" alpha=").Append(view.Alpha.ToString("0.##", CultureInfo.InvariantCulture));

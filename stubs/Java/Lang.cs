@@ -9,24 +9,15 @@ namespace Java.Lang
 
         public Object() { }
 
-        public IntPtr Handle => IntPtr.Zero;
-
         public void Dispose() { }
 
         public override string ToString() => Boxed != null ? Boxed.ToString() : base.ToString();
 
         public static implicit operator Object(string value) => value == null ? null : new String(value);
         public static implicit operator Object(int value) => new Object { Boxed = value };
-        public static implicit operator Object(long value) => new Object { Boxed = value };
         public static implicit operator Object(float value) => new Object { Boxed = value };
-        public static implicit operator Object(double value) => new Object { Boxed = value };
-        public static implicit operator Object(bool value) => new Object { Boxed = value };
-        public static explicit operator string(Object value) => value?.ToString();
         public static explicit operator int(Object value) => Convert.ToInt32(value.Boxed);
-        public static explicit operator long(Object value) => Convert.ToInt64(value.Boxed);
         public static explicit operator float(Object value) => Convert.ToSingle(value.Boxed);
-        public static explicit operator double(Object value) => Convert.ToDouble(value.Boxed);
-        public static explicit operator bool(Object value) => Convert.ToBoolean(value.Boxed);
     }
 
     public interface ICharSequence
