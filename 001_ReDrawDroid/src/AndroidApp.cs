@@ -86,7 +86,7 @@ namespace ReDraw.Droid
                 var navigationService = (NavigationServiceEx)SimpleIoc.Default.GetInstance<INavigationServiceEx>();
                 Stack<Activity> backStack = navigationService.BackStack;
                 // Pop on an empty Stack throws, so a destroy with nothing recorded is ignored.
-                if (backStack.Count > 0)
+                if (backStack.Count > 0 && backStack.Peek() == activity)
                     backStack.Pop();
             }
 

@@ -311,6 +311,7 @@ namespace ReDraw.Droid.Activities
         private void ClearUserStrokes()
 		{
             _canvas?.ClearAll();
+            _previousPoint = null;
             StopCalculateAnimationTimer();
         }
 

@@ -80,6 +80,7 @@ namespace ReDraw.Droid.Activities
 
 			// Keeps all three fragments alive so switching tabs does not recreate them.
 			pager.OffscreenPageLimit = 5;
+			pager.CurrentItem = NavigationParameter as int? ?? 0;
 
             InitLanguageSpinner();
             InitStrokeColorSpinner();

@@ -115,6 +115,10 @@ namespace ReDraw.Droid.Views
             }
         }
 
+        // What the device prints for the canvas.
+        public override string ToString() =>
+            $"figure={(_isShowFixedPolyLines && _fixedPolyLines?.Count > 0 ? "shown" : "hidden")} strokes={_completedPolylines.Count} results={_resultPolyLines?.Count ?? 0}";
+
         protected override void OnDraw(Canvas canvas)
         {
             base.OnDraw(canvas);

@@ -41,7 +41,13 @@ namespace ReDraw.Tests.Device
             return Phone.Screen();
         }
 
-        protected string Run(params string[] commands) => commands.Select(c => Phone.Run(c)).LastOrDefault();
+        protected string Run(params string[] commands)
+        {
+            string screen = null;
+            foreach (var command in commands)
+                screen = Phone.Run(command);
+            return screen;
+        }
 
         /// <summary>What the device printed besides the screen since the app started.</summary>
         protected IReadOnlyList<string> Output => DeviceOutput.Lines;
