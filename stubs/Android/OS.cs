@@ -48,6 +48,7 @@ namespace Android.OS
         long _seq;
         long _lastActivity;
         bool _running;
+        int _operations;
         bool _quit;
 
         public static Looper MainLooper { get; private set; }
@@ -121,8 +122,15 @@ namespace Android.OS
                 var now = Now;
                 foreach (var m in _queue)
                     if (m.Due <= now && !m.Background) return false;
-                return now - _lastActivity >= settleMillis;
+                // An async void handler still running (say, scoring on the thread pool) keeps the device busy, for a while at most:
+                // one that awaits the player (an open dialog) must not hold it.
+                return now - _lastActivity >= (_operations > 0 ? Math.Max(settleMillis, 1000) : settleMillis);
             }
+        }
+
+        internal void Operation(int change)
+        {
+            lock (_lock) { _operations += change; _lastActivity = Now; }
         }
 
         internal void Quit()
@@ -137,6 +145,8 @@ namespace Android.OS
         readonly Looper _looper;
         public LooperSynchronizationContext(Looper looper) { _looper = looper; }
         public override void Post(SendOrPostCallback d, object state) => _looper.Post(() => d(state));
+        public override void OperationStarted() => _looper.Operation(1);
+        public override void OperationCompleted() => _looper.Operation(-1);
         public override void Send(SendOrPostCallback d, object state)
         {
             if (Thread.CurrentThread == _looper.Thread) { d(state); return; }

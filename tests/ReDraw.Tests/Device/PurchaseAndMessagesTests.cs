@@ -10,7 +10,7 @@ namespace ReDraw.Tests.Device
 {
     public class PurchaseAndMessagesTests : DeviceTestBase
     {
-        // Traces of the figures in Levels.json: the first three levels of Originals, then its last (ursamajor).
+        // Close traces of figures in Levels.json: the first three levels of Originals, and its last (ursamajor).
         static readonly string[][] Traces =
         {
             new[] { "371,112 415,152 356,163", "187,128 246,139 210,155" },
@@ -22,18 +22,10 @@ namespace ReDraw.Tests.Device
 
         int _scored;
 
-        // DeviceTestBase.Run(a, b, ...) runs only the last command (Select(...).LastOrDefault() on an array): one at a time.
-        string RunAll(params string[] commands)
-        {
-            string screen = null;
-            foreach (var c in commands) screen = Run(c);
-            return screen;
-        }
-
         // Scoring runs on the thread pool, which the device's idle wait does not see: wait for its analytics hit.
         string Play(string[] trace)
         {
-            RunAll(trace.Select(t => "draw FingerPaintCanvasView " + t).Append("tap CalculateControl").ToArray());
+            Run(trace.Select(t => "draw FingerPaintCanvasView " + t).Append("tap CalculateControl").ToArray());
             for (var i = 0; i < 100 && Output.Count(l => l.Contains("LevelCalculating")) <= _scored; i++) Run("wait 0.05");
             _scored++;
             return Run("tap NextButton");
@@ -47,7 +39,7 @@ namespace ReDraw.Tests.Device
             settings.Save(new SavedLevel { Title = "ursamajor" }.SaveName, new LevelUserData { IsUnLocked = true }).Wait();
             foreach (var id in finishedPacks) settings.SetPackFinished(id, true).Wait();
             Start();
-            RunAll("tap PlayButton", "tap OriginalPackButton", "page levels_pager 7", "item LevelsGrid 5");
+            Run("tap PlayButton", "tap OriginalPackButton", "page levels_pager 7", "item LevelsGrid 5");
             return Play(Ursamajor);
         }
 
@@ -79,12 +71,12 @@ namespace ReDraw.Tests.Device
             Assert.Contains("ProductPrice \"Owned\"", screen);
             Assert.Equal(3, screen.Split('\n').Count(l => l.Contains("ProductPrice \"$0.99\"")));
 
-            RunAll("back", "tap PlayButton");
+            Run("back", "tap PlayButton");
             screen = Run("tap LearnPackButton");
             Assert.StartsWith("== LevelsActivity", screen);
             Assert.Contains("Title \"Learn\"", screen);
             // An unowned pack still leads to the purchase page.
-            Assert.StartsWith("== PurchaseActivity", RunAll("back", "tap SecondPackButton"));
+            Assert.StartsWith("== PurchaseActivity", Run("back", "tap SecondPackButton"));
         }
 
         [Fact]
@@ -115,7 +107,7 @@ namespace ReDraw.Tests.Device
             var settings = new SettingsService();
             settings.SetHasStartedGame(true).Wait();
             Start();
-            RunAll("tap PlayButton", "tap OriginalPackButton", "item LevelsGrid 0");
+            Run("tap PlayButton", "tap OriginalPackButton", "item LevelsGrid 0");
             Assert.DoesNotContain("-- dialog", Play(Traces[0]));
             Assert.DoesNotContain("-- dialog", Play(Traces[1]));
             var screen = Play(Traces[2]);
@@ -123,8 +115,8 @@ namespace ReDraw.Tests.Device
 
             Assert.DoesNotContain("-- dialog", Run("button positive"));
             Assert.Contains(Output, l => l.StartsWith("intent: VIEW market://details?id="));
-            // The fourth level (wavy), traced so the ink limit is not reached, asks nothing.
-            screen = Play(new[] { "375,307 368,267 361,228", "250,162 214,145 235,132" });
+            // The fourth level (wavy) asks nothing.
+            screen = Play(new[] { "235,132 214,145 250,162", "361,228 368,267 375,307" });
             Assert.Contains("LevelTitle \"zigzag\"", screen);
             Assert.DoesNotContain("-- dialog", screen);
         }
