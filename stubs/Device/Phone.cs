@@ -331,7 +331,7 @@ namespace Device
         void Draw(string name, string[] points)
         {
             var view = Invoke(() => Enabled(Find(name)));
-            var xy = points.Select(p => p.Split(',')).Select(p => (X: float.Parse(p[0], CultureInfo.InvariantCulture), Y: float.Parse(p[1], CultureInfo.InvariantCulture))).ToArray();
+            var xy = points.Select(p => p.Split(',')).Select(p => p.Length == 2 ? (X: float.Parse(p[0], CultureInfo.InvariantCulture), Y: float.Parse(p[1], CultureInfo.InvariantCulture)) : throw new ArgumentException("a point is x,y")).ToArray();
             if (xy.Length == 0) throw new ArgumentException("draw needs points");
             for (var i = 0; i < xy.Length; i++)
             {

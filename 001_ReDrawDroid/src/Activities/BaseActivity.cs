@@ -38,6 +38,8 @@ namespace ReDraw.Droid.Activities
                 parameter = clearHistory.Parameter;
             }
             NavigationParameter = parameter;
+            // Already the current page while the subclass creates itself, so a launch link to it opens no second copy.
+            NavigationService.CurrentPageKey = ViewModel.PageName;
 
             base.OnCreate(savedInstanceState);
         }

@@ -311,7 +311,6 @@ namespace ReDraw.Droid.Activities
         private void ClearUserStrokes()
 		{
             _canvas?.ClearAll();
-            _previousPoint = null;
             StopCalculateAnimationTimer();
         }
 
@@ -380,6 +379,7 @@ namespace ReDraw.Droid.Activities
             // Any new stroke cancels both hints and starts the level timer.
             _canvas.DrawingStarted = () =>
             {
+                _previousPoint = null;
                 StopDrawAnimationTimer();
                 StopCalculateAnimationTimer();
                 VM.StartImmediately();
@@ -398,7 +398,7 @@ namespace ReDraw.Droid.Activities
                 VM.Settings.SetHasDrawn(true);
             };
 
-            // Accumulates stroke length only when tilt is enabled; the first point after a reset
+            // Accumulates stroke length only when tilt is enabled; the first point of a stroke
             // just seeds _previousPoint.
             _canvas.DrawingContinued = (point) =>
             {

@@ -41,7 +41,7 @@ namespace ReDraw.Droid.Views
 
         public Action DrawingFinished { get; set; }
 
-        // Called with each point a stroke moves to.
+        // Called with each point of a stroke, the first included.
         public Action<SavedPoint> DrawingContinued { get; set; }
 
         public IEnumerable<FingerPaintPolyline> CompletedPolylines => _completedPolylines;
@@ -140,6 +140,7 @@ namespace ReDraw.Droid.Views
                     _inProgressPolyline.Path.MoveTo(e.GetX(), e.GetY());
                     _inProgressPolyline.Points.Add(point);
                     DrawingStarted?.Invoke();
+                    DrawingContinued?.Invoke(point);
                     break;
 
                 case MotionEventActions.Move:

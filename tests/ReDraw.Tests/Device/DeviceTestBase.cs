@@ -31,6 +31,8 @@ namespace ReDraw.Tests.Device
         /// <summary>Starts the app (again); owned products and launch extras are set by the test before.</summary>
         protected string Start(IDictionary<string, string> extras = null)
         {
+            if (Phone != null)
+                Assert.Empty(Phone.Errors);
             Phone?.Quit();
             SimpleIoc.Default.Reset();
             Messenger.Reset();
