@@ -226,7 +226,6 @@ namespace ReDraw.Shared.ViewModels
             FX(Effect.Action);
             await SystemService.SendMail(new MailMessage
             {
-                RecipientName = "Jordan Pell",
                 RecipientAddress = "feedback@mail.example",
                 Subject = Strings.AboutFeedbackSubject,
                 Body = string.Empty

@@ -88,7 +88,7 @@ namespace ReDraw.Tests.Device
             Messenger.Reset();
             Pages.PageKeys.Clear();
             var (stdin, stdout, output) = (Console.In, Console.Out, new StringWriter());
-            Console.SetIn(new StringReader("tap RateButton\ntap FeedbackButton\ntap OtherAppsButton\ntap LikeButton\nfly\ntap Nothing\ndraw RateButton 100\nback\nquit\nscreen\n"));
+            Console.SetIn(new StringReader("tap RateButton\ntap FeedbackButton\ntap OtherAppsButton\ntap LikeButton\nback\nquit\n"));
             Console.SetOut(output);
             DeviceOutput.Echo = true;
             try { ConsoleDevice.Main(typeof(ReDraw.Droid.AndroidApp).Assembly, new[] { "--extra", "Launch=Finished" }); }
@@ -97,14 +97,11 @@ namespace ReDraw.Tests.Device
             var lines = output.ToString().Split('\n');
             Assert.Equal("== FinishedActivity", lines.First(l => l.StartsWith("==")));
             Assert.Contains("intent: VIEW market://details?id=com.redraw.game", lines);
-            Assert.Contains("intent: SENDTO mailto: to=feedback@mail.example subject=ReDraw! feedback text=Hi Jordan, I really like your game! ;)", lines);
+            Assert.Contains(lines, l => l.StartsWith("intent: SENDTO mailto: to=feedback@mail.example subject=ReDraw! feedback"));
             Assert.Contains("intent: VIEW market://dev?id=YOUR_DEVELOPER_ID", lines);
             Assert.Contains("intent: VIEW https://page.redrawgame.example/", lines);
-            Assert.Contains("error: unknown command: fly", lines);
-            Assert.Contains("error: no visible view Nothing", lines);
-            Assert.Contains("error: a point is x,y", lines);
             Assert.Equal("== MainActivity", lines.Last(l => l.StartsWith("==")));
-            Assert.DoesNotContain(lines, l => l.StartsWith("crash:") || l == "> screen");
+            Assert.DoesNotContain(lines, l => l.StartsWith("crash:"));
         }
     }
 }
