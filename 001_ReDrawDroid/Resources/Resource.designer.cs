@@ -4,10 +4,6 @@ namespace ReDraw.Droid
 {
     public partial class Resource
     {
-        public partial class Attribute
-        {
-        }
-
         public partial class Color
         {
             public const int light_blue = 0x7f060000;
@@ -92,7 +88,6 @@ namespace ReDraw.Droid
             public const int LevelThumbnail = 0x7f080035;
             public const int LevelTitle = 0x7f080036;
             public const int LikeButton = 0x7f080037;
-            public const int Logo = 0x7f080038;
             public const int MainScore = 0x7f080039;
             public const int MusicSwitch = 0x7f08003a;
             public const int NewHighScore = 0x7f08003b;

@@ -6,63 +6,35 @@ using SkiaSharp;
 
 namespace Android.Animation
 {
-    public interface ITimeInterpolator
-    {
-        float GetInterpolation(float input);
-    }
-
     public enum ValueAnimatorRepeatMode
     {
-        Restart = 1,
         Reverse = 2
     }
 
-    public abstract class Animator : Java.Lang.Object
-    {
-        public event EventHandler AnimationEnd;
-
-        public bool IsRunning { get; protected set; }
-
-        public abstract void Start();
-        public virtual void Pause() { }
-
-        public virtual void Cancel()
-        {
-            if (IsRunning) Finish();
-        }
-
-        protected void Finish()
-        {
-            IsRunning = false;
-            AnimationEnd?.Invoke(this, EventArgs.Empty);
-        }
-    }
-
-    public class ValueAnimator : Animator
+    public class ValueAnimator : Java.Lang.Object
     {
         public const int Infinite = -1;
 
-        float[] _floats;
-        int[] _ints;
-        long _startTime;
+        protected float[] Values;
+        bool _ints;
+        long _startTime, _duration = 300;
         int _generation;
-        ITimeInterpolator _interpolator;
+        Views.Animations.IInterpolator _interpolator;
 
-        public long Duration { get; private set; } = 300;
+        public bool IsRunning { get; private set; }
         public int RepeatCount { get; set; }
-        public ValueAnimatorRepeatMode RepeatMode { get; set; } = ValueAnimatorRepeatMode.Restart;
+        public ValueAnimatorRepeatMode RepeatMode { get; set; }
         public Java.Lang.Object AnimatedValue { get; private set; }
 
+        public event EventHandler AnimationEnd;
         public event EventHandler<AnimatorUpdateEventArgs> Update;
 
-        public static ValueAnimator OfInt(params int[] values) => new ValueAnimator { _ints = values };
+        public static ValueAnimator OfInt(params int[] values) => new ValueAnimator { Values = Array.ConvertAll(values, i => (float)i), _ints = true };
 
-        protected void SetValues(float[] values) => _floats = values;
+        public ValueAnimator SetDuration(long duration) { _duration = duration; return this; }
+        public void SetInterpolator(Views.Animations.IInterpolator value) => _interpolator = value;
 
-        public ValueAnimator SetDuration(long duration) { Duration = duration; return this; }
-        public void SetInterpolator(ITimeInterpolator value) => _interpolator = value;
-
-        public override void Start()
+        public void Start()
         {
             IsRunning = true;
             _generation++;
@@ -70,7 +42,7 @@ namespace Android.Animation
             if (RepeatCount != Infinite)
             {
                 Apply(1f);
-                Finish();
+                Cancel();
                 return;
             }
             _startTime = Looper.Now;
@@ -83,7 +55,7 @@ namespace Android.Animation
             Looper.MainLooper?.Post(() =>
             {
                 if (!IsRunning || generation != _generation) return;
-                var cycles = Duration <= 0 ? 0 : (double)(Looper.Now - _startTime) / Duration;
+                var cycles = _duration <= 0 ? 0 : (double)(Looper.Now - _startTime) / _duration;
                 var f = (float)(cycles - Math.Floor(cycles));
                 if (RepeatMode == ValueAnimatorRepeatMode.Reverse && ((long)cycles) % 2 == 1) f = 1f - f;
                 Apply(f);
@@ -91,16 +63,23 @@ namespace Android.Animation
             }, 33, true);
         }
 
-        public override void Pause() => _generation++;
+        public void Pause() => _generation++;
 
-        public override void Cancel() { _generation++; base.Cancel(); }
+        public void Cancel()
+        {
+            _generation++;
+            if (!IsRunning) return;
+            IsRunning = false;
+            AnimationEnd?.Invoke(this, EventArgs.Empty);
+        }
 
         protected virtual void Prepare() { }
 
         void Apply(float fraction)
         {
             var f = _interpolator?.GetInterpolation(fraction) ?? fraction;
-            AnimatedValue = _ints != null ? (Java.Lang.Object)(int)Math.Round(Evaluate(Array.ConvertAll(_ints, i => (float)i), f)) : Evaluate(_floats, f);
+            var value = Evaluate(Values, f);
+            AnimatedValue = _ints ? (Java.Lang.Object)(int)Math.Round(value) : value;
             SetAnimatedValue(f);
             Update?.Invoke(this, new AnimatorUpdateEventArgs(this));
         }
@@ -137,9 +116,9 @@ namespace Android.Animation
 
         protected override void Prepare()
         {
-            if (_property == null) { SetValues(new[] { 0f, 1f }); return; }
+            if (_property == null) { Values = new[] { 0f, 1f }; return; }
             // One value animates from the property's current value, as on Android.
-            SetValues(_given.Length == 1 ? new[] { Get(_property), _given[0] } : _given);
+            Values = _given.Length == 1 ? new[] { Get(_property), _given[0] } : _given;
         }
 
         internal override void SetAnimatedValue(float fraction)

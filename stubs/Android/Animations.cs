@@ -1,22 +1,22 @@
-// Stand-in for Android.Views.Animations: view animations (kept on the view, not played) and interpolators.
+// Stand-in for Android.Views.Animations: view animations (not played) and interpolators.
 using System;
 
 namespace Android.Views.Animations
 {
     public enum Dimension
     {
-        Absolute = 0,
-        RelativeToSelf = 1,
-        RelativeToParent = 2
+        RelativeToSelf = 1
     }
 
     public enum RepeatMode
     {
-        Restart = 1,
         Reverse = 2
     }
 
-    public interface IInterpolator : Android.Animation.ITimeInterpolator { }
+    public interface IInterpolator
+    {
+        float GetInterpolation(float input);
+    }
 
     public abstract class Animation : Java.Lang.Object
     {

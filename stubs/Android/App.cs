@@ -29,7 +29,6 @@ namespace Android.App
     {
         internal readonly List<IActivityLifecycleCallbacks> Callbacks = new List<IActivityLifecycleCallbacks>();
 
-        public Application() { }
         public Application(IntPtr javaReference, Runtime.JniHandleOwnership transfer) { }
 
         public static Android.Content.Context Context { get; internal set; }
@@ -52,7 +51,6 @@ namespace Android.App
             void OnActivityDestroyed(Activity activity);
             void OnActivityPaused(Activity activity);
             void OnActivityResumed(Activity activity);
-            void OnActivitySaveInstanceState(Activity activity, Bundle outState);
             void OnActivityStarted(Activity activity);
             void OnActivityStopped(Activity activity);
         }
@@ -62,7 +60,7 @@ namespace Android.App
     {
         internal enum LifeState { New, Created, Started, Resumed, Paused, Stopped, Destroyed }
         internal LifeState State = LifeState.New;
-        FrameLayoutContent _content;
+        ViewGroup _content;
 
         public Intent Intent { get; set; }
         public bool IsFinishing { get; internal set; }
@@ -70,20 +68,19 @@ namespace Android.App
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public IWindowManager WindowManager { get; } = new WindowManagerImpl();
 
-        internal ViewGroup Content => _content ??= new FrameLayoutContent(this);
+        internal ViewGroup Content => _content ??= new Widget.FrameLayout(this, null) { Id = Android.Resource.Id.Content };
 
         protected virtual void OnCreate(Bundle savedInstanceState) => Application.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
         protected virtual void OnStart() => Application.Dispatch(c => c.OnActivityStarted(this));
         protected virtual void OnResume() => Application.Dispatch(c => c.OnActivityResumed(this));
         protected virtual void OnPause() => Application.Dispatch(c => c.OnActivityPaused(this));
-        protected virtual void OnStop() => Application.Dispatch(c => c.OnActivityStopped(this));
         protected virtual void OnDestroy() => Application.Dispatch(c => c.OnActivityDestroyed(this));
 
         internal void PerformCreate() { State = LifeState.Created; OnCreate(null); }
         internal void PerformStart() { State = LifeState.Started; OnStart(); }
         internal void PerformResume() { State = LifeState.Resumed; OnResume(); }
         internal void PerformPause() { State = LifeState.Paused; OnPause(); }
-        internal void PerformStop() { State = LifeState.Stopped; OnStop(); }
+        internal void PerformStop() { State = LifeState.Stopped; Application.Dispatch(c => c.OnActivityStopped(this)); }
         internal void PerformDestroy() { State = LifeState.Destroyed; OnDestroy(); }
 
         public virtual void OnBackPressed() => Finish();
@@ -102,20 +99,8 @@ namespace Android.App
             Phone.Current.Layout(this);
         }
 
-        public void SetContentView(View view)
-        {
-            Content.RemoveAllViews();
-            Content.AddView(view);
-            Phone.Current.Layout(this);
-        }
-
         public View FindViewById(int id) => Content.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => Content.FindViewById(id) as T;
-
-        sealed class FrameLayoutContent : Widget.FrameLayout
-        {
-            public FrameLayoutContent(Android.Content.Context context) : base(context) { Id = Android.Resource.Id.Content; }
-        }
 
         sealed class WindowManagerImpl : Java.Lang.Object, IWindowManager
         {
@@ -125,7 +110,7 @@ namespace Android.App
 
     public class Dialog : Java.Lang.Object
     {
-        internal readonly SortedDictionary<int, (string Text, EventHandler<DialogClickEventArgs> Handler)> Buttons = new SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
+        internal readonly SortedDictionary<int, (string Text, EventHandler Handler)> Buttons = new SortedDictionary<int, (string, EventHandler)>();
 
         public Dialog(Android.Content.Context context) { Context = context; }
 
@@ -162,33 +147,24 @@ namespace Android.App
         internal void Click(int which)
         {
             if (!Buttons.TryGetValue(which, out var b)) throw new InvalidOperationException("the dialog has no such button");
-            b.Handler?.Invoke(this, new DialogClickEventArgs(which));
+            b.Handler?.Invoke(this, EventArgs.Empty);
             Dismiss();
         }
     }
 
     public enum NotificationImportance
     {
-        None = 0,
-        Min = 1,
-        Low = 2,
-        Default = 3,
-        High = 4
+        Default = 3
     }
 
     public enum NotificationVisibility
     {
-        Secret = -1,
-        Private = 0,
         Public = 1
     }
 
     public class NotificationChannel : Java.Lang.Object
     {
-        public NotificationChannel(string id, string name, NotificationImportance importance) { Id = id; Name = name; Importance = importance; }
-        public string Id { get; }
-        public string Name { get; }
-        public NotificationImportance Importance { get; }
+        public NotificationChannel(string id, string name, NotificationImportance importance) { }
         public NotificationVisibility LockscreenVisibility { get; set; }
         public void EnableVibration(bool vibration) { }
     }
@@ -209,8 +185,6 @@ namespace Android.App
     [Flags]
     public enum PendingIntentFlags
     {
-        OneShot = 0x40000000,
-        CancelCurrent = 0x10000000,
         UpdateCurrent = 0x08000000
     }
 

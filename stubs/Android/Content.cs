@@ -9,22 +9,13 @@ namespace Android.Content
     public abstract class Context : Java.Lang.Object
     {
         public const string NotificationService = "notification";
-        public const string ConnectivityService = "connectivity";
 
         public virtual string PackageName => Phone.Current.Resources.PackageName;
         public virtual PM.PackageManager PackageManager => new PM.PackageManager();
         public virtual Res.Resources Resources => Res.Resources.Instance;
         public virtual Context ApplicationContext => App.Application.Context;
 
-        public virtual Java.Lang.Object GetSystemService(string name)
-        {
-            switch (name)
-            {
-                case NotificationService: return new App.NotificationManager();
-                case ConnectivityService: return new Net.ConnectivityManager();
-            }
-            return null;
-        }
+        public virtual Java.Lang.Object GetSystemService(string name) => name == NotificationService ? new App.NotificationManager() : null;
 
         public virtual void StartActivity(Intent intent) => Phone.Current.StartActivity(intent);
     }
@@ -33,17 +24,13 @@ namespace Android.Content
     public enum ActivityFlags
     {
         NoHistory = 0x40000000,
-        SingleTop = 0x20000000,
         NewTask = 0x10000000,
         MultipleTask = 0x08000000,
-        ClearTop = 0x04000000,
-        ClearWhenTaskReset = 0x00080000,
-        ClearTask = 0x00008000
+        ClearWhenTaskReset = 0x00080000
     }
 
     public class Intent : Java.Lang.Object
     {
-        public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionSendto = "android.intent.action.SENDTO";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
@@ -52,46 +39,33 @@ namespace Android.Content
 
         Bundle _extras;
 
-        public Intent() { }
-        public Intent(string action) { Action = action; }
+        internal Intent() { }
         public Intent(string action, Net.Uri uri) { Action = action; Data = uri; }
         public Intent(Context packageContext, Type type) { Component = type; }
 
-        public string Action { get; set; }
-        public Net.Uri Data { get; set; }
-        public ActivityFlags Flags { get; set; }
+        internal string Action { get; }
+        internal Net.Uri Data { get; }
         internal Type Component { get; set; }
 
         public Bundle Extras => _extras == null ? null : new Bundle(_extras);
 
-        public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
+        public Intent AddFlags(ActivityFlags flags) => this;
 
         Intent Put(string name, object value) { (_extras ??= new Bundle()).Values[name] = value; return this; }
         public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, string[] value) => Put(name, value);
         public Intent PutExtras(Bundle extras) { foreach (var kv in extras.Values) Put(kv.Key, kv.Value); return this; }
-        public Intent PutExtras(Intent src) => src._extras == null ? this : PutExtras(src._extras);
 
         public string GetStringExtra(string name) => _extras?.Get(name) as string;
         public string[] GetStringArrayExtra(string name) => _extras?.Get(name) as string[];
     }
 
-    public class ActivityNotFoundException : Exception
-    {
-        public ActivityNotFoundException(string message) : base(message) { }
-    }
+    public class ActivityNotFoundException : Exception { }
 
     public enum DialogButtonType
     {
         Positive = -1,
-        Negative = -2,
-        Neutral = -3
-    }
-
-    public class DialogClickEventArgs : EventArgs
-    {
-        public DialogClickEventArgs(int which) { Which = which; }
-        public int Which { get; }
+        Negative = -2
     }
 }
 
@@ -106,15 +80,7 @@ namespace Android.Content.PM
 
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1
-    }
-
-    [Flags]
-    public enum PackageInfoFlags
-    {
-        Activities = 1
     }
 
     public class PackageInfo : Java.Lang.Object
@@ -124,14 +90,9 @@ namespace Android.Content.PM
 
     public class PackageManager : Java.Lang.Object
     {
-        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
-        {
-            var res = Phone.Current.Resources;
-            return new PackageInfo { VersionName = res.VersionName };
-        }
+        public PackageInfo GetPackageInfo(string packageName, int flags) => new PackageInfo { VersionName = Phone.Current.Resources.VersionName };
 
-        public Intent GetLaunchIntentForPackage(string packageName)
-            => new Intent(Intent.ActionMain) { Component = Phone.Current.LauncherType }.AddFlags(ActivityFlags.NewTask);
+        public Intent GetLaunchIntentForPackage(string packageName) => new Intent { Component = Phone.Current.LauncherType };
     }
 }
 
@@ -147,8 +108,6 @@ namespace Android.Content.Res
 
         public int GetIdentifier(string name, string defType, string defPackage) => Phone.Current.Resources.GetIdentifier(name, defType);
 
-        public string GetResourceEntryName(int resid) => Phone.Current.Resources.GetName(resid);
-
         public int GetColor(int id, Theme theme) => Phone.Current.Resources.GetColor(id);
     }
 
@@ -160,8 +119,6 @@ namespace Android.Content.Res
 
     public class ColorStateList : Java.Lang.Object
     {
-        public ColorStateList(int[][] states, int[] colors) { States = states; Colors = colors; }
-        internal int[][] States { get; }
-        internal int[] Colors { get; }
+        public ColorStateList(int[][] states, int[] colors) { }
     }
 }

@@ -10,22 +10,15 @@ namespace Android.Graphics
         readonly int _argb;
 
         public Color(int argb) { _argb = argb; }
-        public Color(byte r, byte g, byte b) : this(r, g, b, (byte)255) { }
-        public Color(byte r, byte g, byte b, byte a) { _argb = (a << 24) | (r << 16) | (g << 8) | b; }
-        public Color(int r, int g, int b) : this(r, g, b, 255) { }
-        public Color(int r, int g, int b, int a) { _argb = ((a & 255) << 24) | ((r & 255) << 16) | ((g & 255) << 8) | (b & 255); }
 
         public byte A => (byte)(_argb >> 24);
         public byte R => (byte)(_argb >> 16);
         public byte G => (byte)(_argb >> 8);
         public byte B => (byte)_argb;
 
-        public int ToArgb() => _argb;
-
-        public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
+        public static Color Argb(int alpha, int red, int green, int blue) => new Color(((alpha & 255) << 24) | ((red & 255) << 16) | ((green & 255) << 8) | (blue & 255));
 
         public static Color Transparent => new Color(0);
-        public static Color White => new Color(unchecked((int)0xffffffff));
         public static Color Red => new Color(unchecked((int)0xffff0000));
 
         public static implicit operator int(Color color) => color._argb;
@@ -38,8 +31,6 @@ namespace Android.Graphics
     public class Point : Java.Lang.Object
     {
         public int X, Y;
-        public Point() { }
-        public Point(int x, int y) { X = x; Y = y; }
     }
 
     public class Path : Java.Lang.Object
@@ -57,9 +48,8 @@ namespace Android.Graphics
 
         public Color Color { get => new Color((int)(uint)Sk.Color); set => Sk.Color = value.ToSk(); }
         public float StrokeWidth { get => Sk.StrokeWidth; set => Sk.StrokeWidth = value; }
-        public bool AntiAlias { get => Sk.IsAntialias; set => Sk.IsAntialias = value; }
-        public Cap StrokeCap { get => Cap.Of(Sk.StrokeCap); set => Sk.StrokeCap = value.Sk; }
-        public Join StrokeJoin { get => Join.Of(Sk.StrokeJoin); set => Sk.StrokeJoin = value.Sk; }
+        public Cap StrokeCap { set => Sk.StrokeCap = value.Sk; }
+        public Join StrokeJoin { set => Sk.StrokeJoin = value.Sk; }
 
         public void SetStyle(Style style) => Sk.Style = style.Sk;
 
@@ -67,29 +57,21 @@ namespace Android.Graphics
         {
             internal readonly SKPaintStyle Sk;
             Style(SKPaintStyle sk) { Sk = sk; }
-            public static readonly Style Fill = new Style(SKPaintStyle.Fill);
             public static readonly Style Stroke = new Style(SKPaintStyle.Stroke);
-            public static readonly Style FillAndStroke = new Style(SKPaintStyle.StrokeAndFill);
         }
 
         public sealed class Cap : Java.Lang.Object
         {
             internal readonly SKStrokeCap Sk;
             Cap(SKStrokeCap sk) { Sk = sk; }
-            public static readonly Cap Butt = new Cap(SKStrokeCap.Butt);
             public static readonly Cap Round = new Cap(SKStrokeCap.Round);
-            public static readonly Cap Square = new Cap(SKStrokeCap.Square);
-            internal static Cap Of(SKStrokeCap sk) => sk == SKStrokeCap.Round ? Round : sk == SKStrokeCap.Square ? Square : Butt;
         }
 
         public sealed class Join : Java.Lang.Object
         {
             internal readonly SKStrokeJoin Sk;
             Join(SKStrokeJoin sk) { Sk = sk; }
-            public static readonly Join Miter = new Join(SKStrokeJoin.Miter);
             public static readonly Join Round = new Join(SKStrokeJoin.Round);
-            public static readonly Join Bevel = new Join(SKStrokeJoin.Bevel);
-            internal static Join Of(SKStrokeJoin sk) => sk == SKStrokeJoin.Round ? Round : sk == SKStrokeJoin.Bevel ? Bevel : Miter;
         }
     }
 
@@ -97,14 +79,11 @@ namespace Android.Graphics
     {
         internal readonly SKCanvas Sk;
 
-        public Canvas(Bitmap bitmap) { Sk = new SKCanvas(bitmap.Sk); Width = bitmap.Width; Height = bitmap.Height; }
-
-        public int Width { get; }
-        public int Height { get; }
+        public Canvas(Bitmap bitmap) { Sk = new SKCanvas(bitmap.Sk); }
 
         public void DrawColor(Color color) => Sk.DrawColor(color.ToSk(), SKBlendMode.SrcOver);
         public void DrawPath(Path path, Paint paint) => Sk.DrawPath(path.Sk, paint.Sk);
-        public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) => Sk.DrawBitmap(bitmap.Sk, left, top, paint?.Sk);
+        internal void DrawBitmap(Bitmap bitmap, float left, float top) => Sk.DrawBitmap(bitmap.Sk, left, top);
         public int Save() => Sk.Save();
         public void Restore() => Sk.Restore();
         public void Translate(float dx, float dy) => Sk.Translate(dx, dy);
@@ -162,12 +141,10 @@ namespace Android.Graphics
             return Of(SKBitmap.Decode(bytes));
         }
 
-        public static Bitmap DecodeFile(string pathName) => File.Exists(pathName) ? Of(SKBitmap.Decode(pathName)) : null;
-
-        public static Bitmap DecodeResource(Content.Res.Resources res, int id)
+        internal static Bitmap DecodeResource(int id)
         {
             var file = Device.Phone.Current.Resources.FindDrawableFile(id);
-            return file == null ? null : DecodeFile(file);
+            return file == null ? null : Of(SKBitmap.Decode(file));
         }
     }
 }

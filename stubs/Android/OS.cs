@@ -9,8 +9,8 @@ namespace Android.OS
     {
         internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
 
-        public Bundle() { }
-        public Bundle(Bundle other) { if (other != null) foreach (var kv in other.Values) Values[kv.Key] = kv.Value; }
+        internal Bundle() { }
+        internal Bundle(Bundle other) { foreach (var kv in other.Values) Values[kv.Key] = kv.Value; }
 
         internal object Get(string key) => Values.TryGetValue(key, out var v) ? v : null;
         public bool ContainsKey(string key) => Values.ContainsKey(key);
@@ -19,9 +19,6 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
-        Lollipop = 21,
-        M = 23,
-        N = 24,
         O = 26,
         P = 28
     }
@@ -54,8 +51,6 @@ namespace Android.OS
         public static Looper MainLooper { get; private set; }
 
         internal Thread Thread { get; private set; }
-
-        public static Looper MyLooper() => MainLooper != null && MainLooper.Thread == Thread.CurrentThread ? MainLooper : null;
 
         internal static long Now => Environment.TickCount64;
 

@@ -13,7 +13,6 @@ namespace Android
         public static class Id
         {
             public const int Content = 16908290;
-            public const int Text1 = 16908308;
         }
     }
 }

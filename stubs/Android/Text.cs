@@ -4,29 +4,20 @@ using System.Text.RegularExpressions;
 
 namespace Android.Text
 {
-    public interface ISpanned : Java.Lang.ICharSequence { }
-
     public static class Html
     {
-        sealed class Spanned : Java.Lang.Object, ISpanned
-        {
-            public Spanned(string text) { Boxed = text; }
-        }
-
-        public static ISpanned FromHtml(string source)
+        public static Java.Lang.ICharSequence FromHtml(string source)
         {
             var text = Regex.Replace(source, @"<br\s*/?>|</p>", "\n", RegexOptions.IgnoreCase);
-            return new Spanned(WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", string.Empty)).Trim());
+            return new Java.Lang.String(WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", string.Empty)).Trim());
         }
     }
 }
 
 namespace Android.Text.Method
 {
-    public interface IMovementMethod { }
-
-    public class LinkMovementMethod : Java.Lang.Object, IMovementMethod
+    public class LinkMovementMethod : Java.Lang.Object
     {
-        public static IMovementMethod Instance { get; } = new LinkMovementMethod();
+        public static LinkMovementMethod Instance { get; } = new LinkMovementMethod();
     }
 }

@@ -18,17 +18,13 @@ namespace Android.Views
 
     public class View : Java.Lang.Object
     {
-        int _width, _height;
-
-        public View(Context context) { Context = context; }
-        public View(Context context, IAttributeSet attrs) : this(context) { }
+        public View(Context context, IAttributeSet attrs) { Context = context; }
 
         public Context Context { get; }
         public int Id { get; set; }
         public Java.Lang.Object Tag { get; set; }
         public XElement LayoutElement { get; set; }
         public ViewStates Visibility { get; set; }
-        public bool Enabled { get; set; } = true;
         internal ViewGroup ParentGroup { get; set; }
 
         public float Alpha { get; set; } = 1f;
@@ -39,36 +35,24 @@ namespace Android.Views
         public float X { get => Left + TranslationX; set => TranslationX = value - Left; }
         public float Y { get => Top + TranslationY; set => TranslationY = value - Top; }
 
-        public int Width => _width;
-        public int Height => _height;
+        public int Width { get; private set; }
+        public int Height { get; private set; }
         public int Left { get; internal set; }
         public int Top { get; internal set; }
         public int PaddingLeft { get; private set; }
-        public int PaddingTop { get; private set; }
-        public int PaddingRight { get; private set; }
-        public int PaddingBottom { get; private set; }
 
-        // layout_width / layout_height (-1 match_parent, -2 wrap_content, else pixels) and layout_weight
-        internal int LayoutWidth = -2, LayoutHeight = -2;
-        internal float LayoutWeight;
+        // layout_width / layout_height: -1 match_parent, else pixels
+        internal int LayoutWidth, LayoutHeight;
 
         internal Color? BackgroundColor { get; private set; }
-        internal int BackgroundResource { get; private set; }
-        public Content.Res.ColorStateList BackgroundTintList { get; set; }
-
-        public Animations.Animation Animation { get; private set; }
 
         public event EventHandler Click;
 
         internal bool HasClickHandlers => Click != null;
 
-        public void SetPadding(int left, int top, int right, int bottom)
-        {
-            PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom;
-        }
+        public void SetPadding(int left, int top, int right, int bottom) => PaddingLeft = left;
 
         public void SetBackgroundColor(Color color) => BackgroundColor = color;
-        public void SetBackgroundResource(int resid) => BackgroundResource = resid;
 
         public virtual bool PerformClick()
         {
@@ -86,22 +70,17 @@ namespace Android.Views
         }
 
         protected virtual void OnDraw(Canvas canvas) { }
-        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
 
         public void Invalidate() { }
         public void RequestLayout() => Phone.Current?.RequestLayout();
 
         internal void SetFrame(int left, int top, int width, int height)
         {
-            Left = left; Top = top;
-            if (width == _width && height == _height) return;
-            int oldw = _width, oldh = _height;
-            _width = width; _height = height;
-            OnSizeChanged(width, height, oldw, oldh);
+            Left = left; Top = top; Width = width; Height = height;
         }
 
-        public void StartAnimation(Animations.Animation animation) => Animation = animation;
-        public void ClearAnimation() => Animation = null;
+        public void StartAnimation(Animations.Animation animation) { }
+        public void ClearAnimation() { }
 
         public void GetLocationOnScreen(int[] location)
         {
@@ -118,7 +97,6 @@ namespace Android.Views
     {
         internal readonly List<View> Children = new List<View>();
 
-        public ViewGroup(Context context) : base(context) { }
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int ChildCount => Children.Count;
@@ -193,10 +171,9 @@ namespace Android.Views
     {
         readonly float _x, _y;
 
-        internal MotionEvent(MotionEventActions action, float x, float y) { Action = action; _x = x; _y = y; }
+        internal MotionEvent(MotionEventActions action, float x, float y) { ActionMasked = action; _x = x; _y = y; }
 
-        public MotionEventActions Action { get; }
-        public MotionEventActions ActionMasked => Action;
+        public MotionEventActions ActionMasked { get; }
         public float GetX() => _x;
         public float GetY() => _y;
     }

@@ -12,22 +12,13 @@ namespace Android.Widget
 {
     public class TextView : View
     {
-        Java.Lang.ICharSequence _text = new Java.Lang.String(string.Empty);
-
-        public TextView(Context context) : base(context) { }
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public string Text { get => _text?.ToString() ?? string.Empty; set => _text = new Java.Lang.String(value); }
-        public Java.Lang.ICharSequence TextFormatted { get => _text; set => _text = value; }
-        public Text.Method.IMovementMethod MovementMethod { get; set; }
-        internal Color? TextColor { get; private set; }
-
-        public void SetTextColor(Color color) => TextColor = color;
+        public string Text { get; set; }
     }
 
     public class Button : TextView
     {
-        public Button(Context context) : base(context) { }
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
@@ -35,12 +26,9 @@ namespace Android.Widget
     {
         bool _checked;
 
-        public CompoundButton(Context context) : base(context) { }
         public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        public Content.Res.ColorStateList ButtonTintList { get; set; }
+        public event EventHandler CheckedChange;
 
         public bool Checked
         {
@@ -49,34 +37,24 @@ namespace Android.Widget
             {
                 if (_checked == value) return;
                 _checked = value;
-                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                CheckedChange?.Invoke(this, EventArgs.Empty);
             }
         }
 
-        public void Toggle() => Checked = !Checked;
-
         public override bool PerformClick()
         {
-            Toggle();
+            Checked = !Checked;
             return base.PerformClick();
-        }
-
-        public class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
-            public bool IsChecked { get; }
         }
     }
 
     public class Switch : CompoundButton
     {
-        public Switch(Context context) : base(context) { }
         public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class ImageView : View
     {
-        public ImageView(Context context) : base(context) { }
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         internal int ImageResource { get; private set; }
@@ -87,8 +65,8 @@ namespace Android.Widget
 
         protected override void OnDraw(Canvas canvas)
         {
-            var bitmap = ImageBitmap ?? (ImageResource != 0 ? BitmapFactory.DecodeResource(null, ImageResource) : null);
-            if (bitmap != null) canvas.DrawBitmap(bitmap, 0, 0, null);
+            var bitmap = ImageBitmap ?? (ImageResource != 0 ? BitmapFactory.DecodeResource(ImageResource) : null);
+            if (bitmap != null) canvas.DrawBitmap(bitmap, 0, 0);
         }
     }
 
@@ -100,7 +78,6 @@ namespace Android.Widget
 
     public class LinearLayout : ViewGroup
     {
-        public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public Orientation Orientation { get; set; }
@@ -108,25 +85,15 @@ namespace Android.Widget
 
     public class FrameLayout : ViewGroup
     {
-        public FrameLayout(Context context) : base(context) { }
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class ScrollView : FrameLayout
     {
-        public ScrollView(Context context) : base(context) { }
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
-    public interface IAdapter
-    {
-        int Count { get; }
-        Java.Lang.Object GetItem(int position);
-        long GetItemId(int position);
-        View GetView(int position, View convertView, ViewGroup parent);
-    }
-
-    public abstract class BaseAdapter : Java.Lang.Object, IAdapter
+    public abstract class BaseAdapter : Java.Lang.Object
     {
         internal event Action Changed;
 
@@ -144,7 +111,6 @@ namespace Android.Widget
         readonly int _resource;
         readonly IList<T> _objects;
 
-        public ArrayAdapter(Context context, int textViewResourceId, T[] objects) : this(context, textViewResourceId, (IList<T>)objects) { }
         public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects) { _context = context; _resource = textViewResourceId; _objects = objects; }
 
         public override int Count => _objects.Count;
@@ -155,9 +121,8 @@ namespace Android.Widget
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var view = convertView ?? LayoutInflater.From(_context).Inflate(_resource, parent, false);
-            var text = view as TextView ?? view.FindViewById<TextView>(Android.Resource.Id.Text1);
-            text.Text = _objects[position]?.ToString();
+            var view = (TextView)(convertView ?? LayoutInflater.From(_context).Inflate(_resource, parent, false));
+            view.Text = _objects[position]?.ToString();
             return view;
         }
     }
@@ -165,21 +130,20 @@ namespace Android.Widget
     /// <summary>An adapter view shows its adapter's item views as its children.</summary>
     public abstract class AdapterView : ViewGroup
     {
-        IAdapter _adapter;
+        BaseAdapter _adapter;
 
-        protected AdapterView(Context context) : base(context) { }
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
-        public IAdapter Adapter
+        public BaseAdapter Adapter
         {
             get => _adapter;
             set
             {
-                if (_adapter is BaseAdapter old) old.Changed -= OnDataSetChanged;
+                if (_adapter != null) _adapter.Changed -= OnDataSetChanged;
                 _adapter = value;
-                if (_adapter is BaseAdapter adapter) adapter.Changed += OnDataSetChanged;
+                if (_adapter != null) _adapter.Changed += OnDataSetChanged;
                 OnDataSetChanged();
             }
         }
@@ -191,36 +155,28 @@ namespace Android.Widget
             for (var i = 0; i < _adapter.Count; i++) AddView(_adapter.GetView(i, null, this));
         }
 
-        internal void RaiseItemClick(int position, View view) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, Adapter.GetItemId(position)));
+        internal void RaiseItemClick(int position) => ItemClick?.Invoke(this, new ItemClickEventArgs(position));
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
+            internal ItemClickEventArgs(int position) { Position = position; }
             public int Position { get; }
-            public long Id { get; }
         }
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
+            internal ItemSelectedEventArgs(int position) { Position = position; }
             public int Position { get; }
-            public long Id { get; }
         }
     }
 
     public class ListView : AdapterView
     {
-        public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class GridView : AdapterView
     {
-        public GridView(Context context) : base(context) { }
         public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int NumColumns { get; set; } = 1;
@@ -232,14 +188,11 @@ namespace Android.Widget
         int _reported = -1;
         bool _pending;
 
-        public Spinner(Context context) : base(context) { }
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
         public int SelectedItemPosition { get; private set; } = -1;
-
-        public void SetSelection(int position) => SetSelection(position, false);
 
         public void SetSelection(int position, bool animate)
         {
@@ -261,15 +214,14 @@ namespace Android.Widget
                 _pending = false;
                 if (Adapter == null || SelectedItemPosition < 0 || SelectedItemPosition == _reported) return;
                 _reported = SelectedItemPosition;
-                ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, GetChildAt(0), _reported, Adapter.GetItemId(_reported)));
+                ItemSelected?.Invoke(this, new ItemSelectedEventArgs(_reported));
             });
         }
     }
 
     public enum ToastLength
     {
-        Short = 0,
-        Long = 1
+        Short = 0
     }
 
     public class Toast : Java.Lang.Object

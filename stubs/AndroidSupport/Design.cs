@@ -8,11 +8,9 @@ namespace Android.Support.Design.Widget
 {
     public class TabLayout : Android.Views.ViewGroup
     {
-        public TabLayout(Context context) : base(context) { }
         public TabLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         internal ViewPager Pager { get; private set; }
-        internal int[] TextColors { get; private set; }
 
         internal IList<string> Tabs
         {
@@ -27,6 +25,6 @@ namespace Android.Support.Design.Widget
 
         public void SetupWithViewPager(ViewPager viewPager) => Pager = viewPager;
 
-        public void SetTabTextColors(int normalColor, int selectedColor) => TextColors = new[] { normalColor, selectedColor };
+        public void SetTabTextColors(int normalColor, int selectedColor) { }
     }
 }

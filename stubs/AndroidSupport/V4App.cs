@@ -1,4 +1,4 @@
-// Stand-in for Android.Support.V4.App: fragments, the fragment activity, the state pager adapter, compat notifications.
+// Stand-in for Android.Support.V4.App: fragments, the fragment manager, the state pager adapter, compat notifications.
 using System;
 using Android.App;
 using Android.Content;
@@ -10,40 +10,27 @@ namespace Android.Support.V4.App
 {
     public class Fragment : Java.Lang.Object
     {
-        public Android.App.Activity Activity { get; private set; }
-        public Context Context => Activity;
-        public Android.Views.View View { get; private set; }
+        bool _attached;
 
         public virtual void OnAttach(Context context) { }
-        public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
 
         /// <summary>Attaches (once) and makes the fragment's view for a container.</summary>
         internal Android.Views.View CreateView(Android.App.Activity activity, ViewGroup container)
         {
-            if (Activity == null)
+            if (!_attached)
             {
-                Activity = activity;
+                _attached = true;
                 OnAttach(activity);
-                OnCreate(null);
             }
-            View = OnCreateView(LayoutInflater.From(activity), container, null);
-            return View;
+            return OnCreateView(LayoutInflater.From(activity), container, null);
         }
-
-        internal void DestroyView() => View = null;
     }
 
     public class FragmentManager : Java.Lang.Object
     {
         internal FragmentManager(Android.App.Activity activity) { Activity = activity; }
         internal Android.App.Activity Activity { get; }
-    }
-
-    public class FragmentActivity : Android.App.Activity
-    {
-        FragmentManager _fragmentManager;
-        public FragmentManager SupportFragmentManager => _fragmentManager ??= new FragmentManager(this);
     }
 
     public abstract class FragmentStatePagerAdapter : V4.View.PagerAdapter
@@ -55,7 +42,6 @@ namespace Android.Support.V4.App
 
         internal override Java.Lang.Object ItemAt(int position) => GetItem(position);
         internal override Android.Views.View InstantiateView(V4.View.ViewPager pager, int position) => GetItem(position)?.CreateView(FragmentManager.Activity, pager);
-        internal override void DestroyView(int position) => GetItem(position)?.DestroyView();
     }
 
     public class NotificationCompat

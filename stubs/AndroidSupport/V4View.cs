@@ -19,7 +19,6 @@ namespace Android.Support.V4.View
 
         internal virtual Java.Lang.Object ItemAt(int position) => null;
         internal abstract Android.Views.View InstantiateView(ViewPager pager, int position);
-        internal abstract void DestroyView(int position);
     }
 
     public class ViewPager : Android.Views.ViewGroup
@@ -29,11 +28,9 @@ namespace Android.Support.V4.View
         int _currentItem;
         int _offscreenPageLimit = 1;
 
-        public ViewPager(Context context) : base(context) { }
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<PageSelectedEventArgs> PageSelected;
-        internal event Action AdapterChanged;
 
         public PagerAdapter Adapter
         {
@@ -45,7 +42,6 @@ namespace Android.Support.V4.View
                 _currentItem = 0;
                 if (_adapter != null) _adapter.Changed += DataSetChanged;
                 Populate();
-                AdapterChanged?.Invoke();
             }
         }
 
@@ -77,7 +73,6 @@ namespace Android.Support.V4.View
                 if (_adapter.GetItemPosition(_adapter.ItemAt(position)) == PagerAdapter.PositionNone || position >= _adapter.Count) Destroy(position);
             if (_currentItem >= _adapter.Count) _currentItem = Math.Max(0, _adapter.Count - 1);
             Populate();
-            AdapterChanged?.Invoke();
         }
 
         void Populate()
@@ -100,7 +95,6 @@ namespace Android.Support.V4.View
         {
             if (_pages.TryGetValue(position, out var view) && view != null) RemoveView(view);
             _pages.Remove(position);
-            _adapter.DestroyView(position);
         }
 
         void DestroyAll()

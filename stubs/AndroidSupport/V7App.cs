@@ -5,8 +5,10 @@ using Android.Views;
 
 namespace Android.Support.V7.App
 {
-    public class AppCompatActivity : V4.App.FragmentActivity
+    public class AppCompatActivity : Android.App.Activity
     {
+        V4.App.FragmentManager _fragmentManager;
+        public V4.App.FragmentManager SupportFragmentManager => _fragmentManager ??= new V4.App.FragmentManager(this);
     }
 
     public class AlertDialog : Android.App.Dialog
@@ -15,7 +17,7 @@ namespace Android.Support.V7.App
 
         public void SetMessage(string message) => MessageText = message;
         public void SetView(View view) => ContentView = view;
-        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => Buttons[whichButton] = (text, handler);
+        public void SetButton(int whichButton, string text, EventHandler handler) => Buttons[whichButton] = (text, handler);
 
         public class Builder : Java.Lang.Object
         {

@@ -64,7 +64,7 @@ namespace Codon.UI.Data
         }
 
         // An event calls the named method (no arguments or sender and args) or executes the named command.
-        public void Invoke(object sender, object args, string commandParameter)
+        public void Invoke(object sender, object args)
         {
             var owner = Owner();
             if (owner == null)
@@ -74,8 +74,8 @@ namespace Codon.UI.Data
                 .FirstOrDefault(m => m.Name == name && (m.GetParameters().Length == 0 || m.GetParameters().Length == 2));
             if (method != null)
                 method.Invoke(owner, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { sender, args }, null);
-            else if (Get(owner, name) is ICommand command && command.CanExecute(commandParameter))
-                command.Execute(commandParameter);
+            else if (Get(owner, name) is ICommand command && command.CanExecute(null))
+                command.Execute(null);
         }
 
         object Owner()

@@ -10,11 +10,9 @@ namespace Codon.UI.Data
 
     public class NamespaceAliasRegistry : INamespaceAliasRegistry
     {
-        readonly Dictionary<string, string[]> _aliases = new Dictionary<string, string[]>();
-
+        // Layouts name custom views by full class name, so an alias is never looked up.
         public void RegisterNamespaceAlias(string alias, string namespaceName, string assemblyName)
         {
-            _aliases[alias] = new[] { namespaceName, assemblyName };
         }
     }
 

@@ -8,10 +8,8 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 using Android.App;
-using Android.Graphics;
 using Android.Views;
 using Codon.MissingTypes.System.Windows.Data;
-using Splat;
 
 namespace Codon.UI.Data
 {
@@ -20,15 +18,6 @@ namespace Codon.UI.Data
         internal const string Ns = "http://schemas.android.com/apk/res-auto";
 
         static readonly ConditionalWeakTable<View, object> _bound = new ConditionalWeakTable<View, object>();
-
-        // View events that carry a TwoWay target back to the source.
-        static readonly Dictionary<string, string[]> _twoWayEvents = new Dictionary<string, string[]>
-        {
-            ["Checked"] = new[] { "CheckedChange" },
-            ["Text"] = new[] { "AfterTextChanged", "TextChanged" },
-            ["SelectedItemPosition"] = new[] { "ItemSelected" },
-            ["CurrentItem"] = new[] { "PageSelected" },
-        };
 
         public void ApplyBindings(Activity activity, string viewModelPropertyName, int layoutResourceId)
         {
@@ -77,8 +66,7 @@ namespace Codon.UI.Data
             var viewEvent = view.GetType().GetEvent(target);
             if (viewEvent != null)
             {
-                spec.TryGetValue("CommandParameter", out var commandParameter);
-                EventRelay.Subscribe(view, viewEvent, (sender, args) => path.Invoke(sender, args, commandParameter));
+                EventRelay.Subscribe(view, viewEvent, path.Invoke);
                 return;
             }
 
@@ -99,8 +87,8 @@ namespace Codon.UI.Data
             if (spec.TryGetValue("Mode", out var mode) && mode.Equals("TwoWay", StringComparison.OrdinalIgnoreCase))
             {
                 var property = BindingPath.FindProperty(view.GetType(), target);
-                var changed = _twoWayEvents[target].Select(view.GetType().GetEvent).First(e => e != null);
-                EventRelay.Subscribe(view, changed, (sender, args) =>
+                // Only Checked is bound TwoWay: CheckedChange carries it back.
+                EventRelay.Subscribe(view, view.GetType().GetEvent("CheckedChange"), (sender, args) =>
                 {
                     if (updating)
                         return;
@@ -124,48 +112,22 @@ namespace Codon.UI.Data
         {
             var property = BindingPath.FindProperty(view.GetType(), target);
             if (property?.GetSetMethod() != null)
-            {
-                // A converter may hand over formatted text (ICharSequence) for a string property.
-                var formatted = property.PropertyType == typeof(string) ? BindingPath.FindProperty(view.GetType(), target + "Formatted") : null;
-                return (property.PropertyType, value =>
-                {
-                    if (value is Java.Lang.ICharSequence && formatted?.GetSetMethod() != null)
-                        formatted.SetValue(view, value, BindingFlags.DoNotWrapExceptions, null, null, null);
-                    else
-                        property.SetValue(view, Coerce(value, property.PropertyType), BindingFlags.DoNotWrapExceptions, null, null, null);
-                });
-            }
+                return (property.PropertyType, value => property.SetValue(view, Coerce(value, property.PropertyType), BindingFlags.DoNotWrapExceptions, null, null, null));
 
-            // Members Android offers only as setters: SetBackgroundColor, SetImageResource, SetSelection...
-            var name = target == "SelectedItemPosition" ? "SetSelection" : "Set" + target;
-            var methods = view.GetType().GetMethods().Where(m => m.Name == name && m.GetParameters().Length == 1).ToArray();
-            if (methods.Length == 0)
-                throw new InvalidOperationException($"Binding: {view.GetType().Name} has no settable {target}");
-            return (methods[0].GetParameters()[0].ParameterType, value =>
-            {
-                var method = methods.FirstOrDefault(m => m.GetParameters()[0].ParameterType.IsInstanceOfType(value)) ?? methods[0];
-                method.Invoke(view, BindingFlags.DoNotWrapExceptions, null, new[] { Coerce(value, method.GetParameters()[0].ParameterType) }, null);
-            });
+            // Members Android offers only as setters: SetImageResource, SetImageBitmap.
+            var method = view.GetType().GetMethods().FirstOrDefault(m => m.Name == "Set" + target && m.GetParameters().Length == 1)
+                ?? throw new InvalidOperationException($"Binding: {view.GetType().Name} has no settable {target}");
+            var type = method.GetParameters()[0].ParameterType;
+            return (type, value => method.Invoke(view, BindingFlags.DoNotWrapExceptions, null, new[] { Coerce(value, type) }, null));
         }
 
         internal static object Coerce(object value, Type type)
         {
             if (value == null)
-                return type.IsValueType && Nullable.GetUnderlyingType(type) == null ? Activator.CreateInstance(type) : null;
+                return type.IsValueType ? Activator.CreateInstance(type) : null;
             if (type.IsInstanceOfType(value))
                 return value;
-            type = Nullable.GetUnderlyingType(type) ?? type;
-            if (type == typeof(string))
-                return value.ToString();
-            if (type == typeof(Java.Lang.ICharSequence) || type == typeof(Java.Lang.String))
-                return new Java.Lang.String(value.ToString());
-            if (type == typeof(Color))
-                return value is System.Drawing.Color color ? color.ToNative() : new Color(System.Convert.ToInt32(value));
-            if (value is Color native)
-                value = (int)native;
-            if (type.IsEnum)
-                return value is string name ? Enum.Parse(type, name, true) : Enum.ToObject(type, value);
-            return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+            return type == typeof(string) ? value.ToString() : System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -27,9 +27,8 @@ namespace Device
             if (string.IsNullOrEmpty(dir) || !Directory.Exists(Path.Combine(dir, "Resources"))) dir = AppContext.BaseDirectory;
             Folder = Path.Combine(dir, "Resources");
 
-            var resource = app.GetTypes().FirstOrDefault(t => t.Name == "Resource" && t.GetNestedType("Layout") != null)
-                ?? app.GetTypes().FirstOrDefault(t => t.Name == "Resource");
-            foreach (var nested in resource?.GetNestedTypes() ?? Type.EmptyTypes)
+            var resource = app.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
+            foreach (var nested in resource.GetNestedTypes())
             {
                 var map = new Dictionary<string, int>();
                 _ids[nested.Name == "Attribute" ? "attr" : nested.Name] = map;
@@ -47,8 +46,8 @@ namespace Device
                     foreach (var el in XDocument.Load(file).Root.Elements("color"))
                         _colors[(string)el.Attribute("name")] = el.Value.Trim();
 
-            var manifest = new[] { Path.Combine(dir, "AndroidManifest.xml"), Path.Combine(dir, "Properties", "AndroidManifest.xml") }.FirstOrDefault(File.Exists);
-            if (manifest != null)
+            var manifest = Path.Combine(dir, "Properties", "AndroidManifest.xml");
+            if (File.Exists(manifest))
             {
                 var root = XDocument.Load(manifest).Root;
                 PackageName = (string)root.Attribute("package") ?? PackageName;

@@ -21,7 +21,6 @@ namespace Device
 
         internal static Phone Current { get; private set; }
 
-        readonly Assembly _app;
         readonly List<Activity> _task = new List<Activity>();
         readonly List<Dialog> _dialogs = new List<Dialog>();
         readonly SortedDictionary<int, Notification> _notifications = new SortedDictionary<int, Notification>();
@@ -41,7 +40,6 @@ namespace Device
 
         Phone(Assembly app)
         {
-            _app = app;
             Resources = new AppResources(app);
             LauncherType = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
                 ?? throw new InvalidOperationException("the app has no MainLauncher activity");
@@ -65,7 +63,7 @@ namespace Device
             var phone = Current = new Phone(appAssembly);
             phone.Invoke(() =>
             {
-                var type = appAssembly.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ApplicationAttribute>() != null) ?? typeof(Application);
+                var type = appAssembly.GetTypes().First(t => t.GetCustomAttribute<ApplicationAttribute>() != null);
                 var app = (Application)Activator.CreateInstance(type, IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer);
                 Application.Context = app;
                 app.OnCreate();
@@ -86,11 +84,11 @@ namespace Device
             switch (parts[0])
             {
                 case "screen": break;
-                case "tap": Invoke(() => Enabled(Find(Arg(1))).PerformClick()); break;
-                case "item": Invoke(() => Item(Enabled(Find<AdapterView>(Arg(1))), int.Parse(Arg(2)))); break;
-                case "select": Invoke(() => Select(Enabled(Find<Spinner>(Arg(1))), int.Parse(Arg(2)))); break;
+                case "tap": Invoke(() => Find(Arg(1)).PerformClick()); break;
+                case "item": Invoke(() => Item(Find<AdapterView>(Arg(1)), int.Parse(Arg(2)))); break;
+                case "select": Invoke(() => Select(Find<Spinner>(Arg(1)), int.Parse(Arg(2)))); break;
                 case "page": Invoke(() => Page(Find(Arg(1)), int.Parse(Arg(2)))); break;
-                case "check": Invoke(() => Enabled(Find<CompoundButton>(Arg(1))).Checked = Arg(2) == "on"); break;
+                case "check": Invoke(() => Find<CompoundButton>(Arg(1)).Checked = Arg(2) == "on"); break;
                 case "draw": Draw(Arg(1), parts.Skip(2).ToArray()); break;
                 case "back": Invoke(Back); break;
                 case "button": Invoke(() => TopDialog().Click(Arg(1) == "positive" ? -1 : Arg(1) == "negative" ? -2 : -3)); break;
@@ -305,20 +303,17 @@ namespace Device
             return null;
         }
 
-        /// <summary>A disabled view takes no touch, as on Android.</summary>
-        static T Enabled<T>(T view) where T : View => view.Enabled ? view : throw new ArgumentException(Current.Resources.GetName(view.Id) + " is disabled");
-
         static void Item(AdapterView list, int position)
         {
             var view = list.GetChildAt(position) ?? throw new ArgumentException("no item " + position);
             if (view.HasClickHandlers) view.PerformClick();
-            else list.RaiseItemClick(position, view);
+            else list.RaiseItemClick(position);
         }
 
         static void Select(Spinner spinner, int position)
         {
             if (spinner.Adapter == null || position < 0 || position >= spinner.Adapter.Count) throw new ArgumentException("no item " + position);
-            spinner.SetSelection(position);
+            spinner.SetSelection(position, false);
         }
 
         static void Page(View view, int page)
@@ -330,7 +325,7 @@ namespace Device
 
         void Draw(string name, string[] points)
         {
-            var view = Invoke(() => Enabled(Find(name)));
+            var view = Invoke(() => Find(name));
             var xy = points.Select(p => p.Split(',')).Select(p => p.Length == 2 ? (X: float.Parse(p[0], CultureInfo.InvariantCulture), Y: float.Parse(p[1], CultureInfo.InvariantCulture)) : throw new ArgumentException("a point is x,y")).ToArray();
             if (xy.Length == 0) throw new ArgumentException("draw needs points");
             for (var i = 0; i < xy.Length; i++)

@@ -34,8 +34,7 @@ namespace Device
                     LayoutPass.Run(d.ContentView, Phone.ScreenWidth, Phone.ScreenHeight);
                     PrintView(sb, d.ContentView, 1);
                 }
-                var names = new Dictionary<int, string> { [-1] = "positive", [-2] = "negative", [-3] = "neutral" };
-                sb.Append("  buttons: ").Append(string.Join("  ", d.Buttons.OrderByDescending(b => b.Key).Select(b => "[" + names[b.Key] + "] " + Quote(b.Value.Text)))).Append('\n');
+                sb.Append("  buttons: ").Append(string.Join("  ", d.Buttons.OrderByDescending(b => b.Key).Select(b => (b.Key == -1 ? "[positive] " : "[negative] ") + Quote(b.Value.Text)))).Append('\n');
             }
             return sb.ToString();
         }
@@ -89,7 +88,6 @@ namespace Device
             // A view that says what it shows (e.g. a page indicator) is printed with that.
             if (view.GetType().GetMethod("ToString", System.Type.EmptyTypes).DeclaringType != typeof(Java.Lang.Object)) s.Append(' ').Append(view.ToString());
             if (view.GetType().Assembly != typeof(View).Assembly && !(view is ViewGroup)) s.Append(' ').Append(view.Width).Append('x').Append(view.Height);
-            if (!view.Enabled) s.Append(" (disabled)");
             if (view.Alpha < 1f) s.Append(" alpha=").Append(view.Alpha.ToString("0.##", CultureInfo.InvariantCulture));
             return s.ToString();
         }

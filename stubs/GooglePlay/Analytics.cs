@@ -46,7 +46,7 @@ namespace Android.Gms.Analytics
         {
             protected readonly Dictionary<string, string> Hit = new Dictionary<string, string>();
 
-            public IDictionary<string, string> Build() => new Dictionary<string, string>(Hit);
+            public IDictionary<string, string> Build() => Hit;
         }
 
         public class ScreenViewBuilder : HitBuilder

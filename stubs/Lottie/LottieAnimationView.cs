@@ -9,11 +9,6 @@ namespace Com.Airbnb.Lottie
     {
         int _plays;
 
-        public LottieAnimationView(Context context)
-            : base(context)
-        {
-        }
-
         public LottieAnimationView(Context context, IAttributeSet attrs)
             : base(context, attrs)
         {

@@ -3,14 +3,7 @@ using Android.App;
 
 namespace Plugin.CurrentActivity
 {
-    public interface ICurrentActivity
-    {
-        Activity Activity { get; set; }
-
-        void Init(Application application);
-    }
-
-    public class CurrentActivityImplementation : ICurrentActivity
+    public class CurrentActivityImplementation
     {
         public Activity Activity { get; set; }
 
@@ -22,6 +15,6 @@ namespace Plugin.CurrentActivity
 
     public static class CrossCurrentActivity
     {
-        public static ICurrentActivity Current { get; } = new CurrentActivityImplementation();
+        public static CurrentActivityImplementation Current { get; } = new CurrentActivityImplementation();
     }
 }

@@ -8,22 +8,22 @@ namespace Plugin.InAppBilling
 {
     public static class CrossInAppBilling
     {
-        public static IInAppBilling Current { get; } = new InAppBillingImplementation();
+        public static InAppBillingImplementation Current { get; } = new InAppBillingImplementation();
 
-        /// <summary>Tests only: the store reports this product as owned.</summary>
+        // Tests only: the store reports this product as owned.
         public static void AddOwnedProductForTests(string productId)
         {
             lock (InAppBillingImplementation.Owned) InAppBillingImplementation.Owned.Add(productId);
         }
 
-        /// <summary>Tests only: the store owns nothing again.</summary>
+        // Tests only: the store owns nothing again.
         public static void ResetForTests()
         {
             lock (InAppBillingImplementation.Owned) InAppBillingImplementation.Owned.Clear();
         }
     }
 
-    public class InAppBillingImplementation : IInAppBilling
+    public class InAppBillingImplementation
     {
         internal static readonly HashSet<string> Owned = new HashSet<string>();
 
@@ -31,7 +31,7 @@ namespace Plugin.InAppBilling
 
         public Task DisconnectAsync() => Task.CompletedTask;
 
-        public Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync(ItemType itemType, IInAppBillingVerifyPurchase verifyPurchase = null)
+        public Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync(ItemType itemType)
         {
             lock (Owned)
                 return Task.FromResult<IEnumerable<InAppBillingPurchase>>(Owned.Select(id => new InAppBillingPurchase
@@ -46,13 +46,13 @@ namespace Plugin.InAppBilling
         public Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync(ItemType itemType, params string[] productIds)
             => Task.FromResult(Enumerable.Empty<InAppBillingProduct>());
 
-        // Buys nothing: the store answers as when the buyer cancels, or owned when a test added the product.
-        public Task<InAppBillingPurchase> PurchaseAsync(string productId, ItemType itemType, string payload, IInAppBillingVerifyPurchase verifyPurchase = null)
+        // Buys nothing: the purchase fails, whether or not a test added the product.
+        public Task<InAppBillingPurchase> PurchaseAsync(string productId, ItemType itemType, string payload, IInAppBillingVerifyPurchase verifyPurchase)
         {
             bool owned;
             lock (Owned) owned = Owned.Contains(productId);
             Device.DeviceOutput.Print("Store: purchase of " + productId + (owned ? " refused: already owned" : " not completed"));
-            return Task.FromException<InAppBillingPurchase>(new InAppBillingPurchaseException(owned ? PurchaseError.AlreadyOwned : PurchaseError.UserCancelled));
+            return Task.FromException<InAppBillingPurchase>(new InAppBillingPurchaseException());
         }
 
         public static class InAppBillingSecurity

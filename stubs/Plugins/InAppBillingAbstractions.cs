@@ -1,14 +1,12 @@
-// Stand-in for the in-app billing plugin's abstractions: the store interface, its products, purchases and errors.
+// Stand-in for the in-app billing plugin's abstractions: item types, products, purchases, the purchase error and the verifier.
 using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace Plugin.InAppBilling.Abstractions
 {
     public enum ItemType
     {
-        InAppPurchase,
-        Subscription
+        InAppPurchase
     }
 
     public enum PurchaseState
@@ -22,12 +20,6 @@ namespace Plugin.InAppBilling.Abstractions
         Deferred,
         FreeTrial,
         PaymentPending
-    }
-
-    public enum PurchaseError
-    {
-        UserCancelled,
-        AlreadyOwned
     }
 
     public class InAppBillingProduct
@@ -46,30 +38,10 @@ namespace Plugin.InAppBilling.Abstractions
 
     public class InAppBillingPurchaseException : Exception
     {
-        public PurchaseError PurchaseError { get; }
-
-        public InAppBillingPurchaseException(PurchaseError error)
-            : base("Purchase error: " + error)
-        {
-            PurchaseError = error;
-        }
     }
 
     public interface IInAppBillingVerifyPurchase
     {
         Task<bool> VerifyPurchase(string signedData, string signature, string productId = null, string transactionId = null);
-    }
-
-    public interface IInAppBilling
-    {
-        Task<bool> ConnectAsync();
-
-        Task DisconnectAsync();
-
-        Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync(ItemType itemType, IInAppBillingVerifyPurchase verifyPurchase = null);
-
-        Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync(ItemType itemType, params string[] productIds);
-
-        Task<InAppBillingPurchase> PurchaseAsync(string productId, ItemType itemType, string payload, IInAppBillingVerifyPurchase verifyPurchase = null);
     }
 }

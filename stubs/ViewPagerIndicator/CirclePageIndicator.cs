@@ -10,11 +10,6 @@ namespace Com.Viewpagerindicator
     {
         ViewPager _pager;
 
-        public CirclePageIndicator(Context context)
-            : base(context)
-        {
-        }
-
         public CirclePageIndicator(Context context, IAttributeSet attrs)
             : base(context, attrs)
         {

@@ -31,8 +31,7 @@ namespace ReDraw.Droid.Activities
             // Taken before base.OnCreate pushes this activity on the back stack, so clearing the
             // history finishes only the pages below it.
             var parameter = NavigationService.CurrentPageParam;
-            var clearHistory = parameter as ClearHistoryNavigationParameter;
-            if (clearHistory != null)
+            if (parameter is ClearHistoryNavigationParameter clearHistory)
             {
                 NavigationService.ClearNavigationHistory();
                 parameter = clearHistory.Parameter;

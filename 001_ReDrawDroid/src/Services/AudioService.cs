@@ -46,9 +46,8 @@ namespace ReDraw.Droid.Services
 
         public async void Play(Effect effect)
         {
-            MediaPlayer player;
             // Nothing plays before InitSound; a loop already playing goes on.
-            if (!_players.TryGetValue(effect, out player) || (player.Looping && player.IsPlaying)) { return; }
+            if (!_players.TryGetValue(effect, out var player) || (player.Looping && player.IsPlaying)) { return; }
 
             // The drawing loop is played without FX, so effects are checked here too.
             if (effect != Effect.MusicLooping && !await _settingsService.GetIsEffectsOn()) { return; }
@@ -59,8 +58,7 @@ namespace ReDraw.Droid.Services
 
         public void Stop(Effect effect)
         {
-            MediaPlayer player;
-            if (_players.TryGetValue(effect, out player) && player.IsPlaying)
+            if (_players.TryGetValue(effect, out var player) && player.IsPlaying)
             {
                 // Pause, not Stop: a stopped player must be prepared again before it plays.
                 player.Pause();

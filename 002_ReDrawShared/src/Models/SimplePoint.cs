@@ -2,8 +2,8 @@ namespace ReDraw.Shared.Models
 {
     public class SimplePoint
     {
-        public int X { get; set; }
-        public int Y { get; set; }
+        public int X { get; }
+        public int Y { get; }
 
         /// <summary>
         /// Coordinates are truncated to int.

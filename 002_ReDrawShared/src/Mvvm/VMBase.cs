@@ -13,23 +13,11 @@ namespace ReDraw.Shared.Mvvm
     /// </summary>
     public class VMBase : ViewModelBase
     {
-        private bool _IsBusy;
-        private bool _CanGoBack;
         private BindableReDrawStrings _Strings;
 
         public string PageName { get; set; }
-
-        public bool IsBusy
-        {
-            get { return _IsBusy; }
-            set { Set(ref _IsBusy, value); }
-        }
-
-        public bool CanGoBack
-        {
-            get { return _CanGoBack; }
-            set { Set(ref _CanGoBack, value); }
-        }
+        public bool IsBusy { get; set; }
+        public bool CanGoBack { get; set; }
 
         public BindableReDrawStrings Strings
         {

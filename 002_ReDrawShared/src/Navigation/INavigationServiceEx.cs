@@ -1,5 +1,3 @@
-using System;
-
 namespace ReDraw.Shared.Navigation
 {
     public interface INavigationServiceEx
@@ -10,13 +8,8 @@ namespace ReDraw.Shared.Navigation
 
         bool CanGoBack();
         void ClearNavigationHistory();
-        void ClearNavigationHistoryButFirstPage();
-        object GetContent();
-        Type GetCurrentPageType();
         void GoBack();
         void Navigate(string pageKey, object parameter = null);
-        void RefreshCurrentPage();
-        void RemoveBackEntry(int entries = 1);
-        void ResetPageCache();
+        void RemoveBackEntry(int entries);
     }
 }

@@ -3,7 +3,5 @@ namespace ReDraw.Shared.Services
     public interface IGAnalyticsService
     {
         void SendEvent(string category, string action, string label = "", long value = 0L);
-        void SendException(string description, bool isFatal);
-        void SendView(string screen);
     }
 }

@@ -2,8 +2,5 @@ namespace ReDraw.Shared.Services
 {
     public interface IInternetConnectionService
     {
-        bool HasInternetAccess { get; }
-
-        bool CheckInternetAccess();
     }
 }

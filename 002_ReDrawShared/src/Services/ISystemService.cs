@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Threading.Tasks;
 
 namespace ReDraw.Shared.Services
@@ -8,6 +7,5 @@ namespace ReDraw.Shared.Services
         Task LaunchKnown(SystemActivity activity);
         Task Launch(string uri);
         Task SendMail(MailMessage message);
-        Color GetSystemAccentColor();
     }
 }

@@ -11,16 +11,9 @@ namespace ReDraw.Shared.Tools
 
         public static DeepLinkParser Create(string link)
         {
-            var parts = (link ?? string.Empty).Split(new[] { '?' }, 2);
-            var parser = new DeepLinkParser { Root = parts[0].Trim('/') };
-
-            if (parts.Length > 1 && parts[1].Length > 0)
-            {
-                var first = parts[1].Split('&')[0];
-                parser.FirstParameter = first.Substring(first.IndexOf('=') + 1);
-            }
-
-            return parser;
+            var parts = link.Split('?');
+            var first = parts.Length > 1 ? parts[1].Split('&')[0] : null;
+            return new DeepLinkParser { Root = parts[0], FirstParameter = first?.Substring(first.IndexOf('=') + 1) };
         }
     }
 }

@@ -21,7 +21,7 @@ namespace ReDraw.Shared.Tools
 
         public IntervalTimer(TimeSpan interval, Action action)
         {
-            var context = SynchronizationContext.Current;
+            var context = SynchronizationContext.Current ?? new SynchronizationContext();
             _interval = interval;
 
             lock (_running)
@@ -29,25 +29,13 @@ namespace ReDraw.Shared.Tools
                 _running.Add(this);
             }
 
-            _timer = new System.Threading.Timer(_ =>
+            _timer = new System.Threading.Timer(_ => context.Post(s =>
             {
-                SendOrPostCallback tick = s =>
+                if (!_disposed && !_paused)
                 {
-                    if (!_disposed && !_paused)
-                    {
-                        action();
-                    }
-                };
-
-                if (context != null)
-                {
-                    context.Post(tick, null);
+                    action();
                 }
-                else
-                {
-                    tick(null);
-                }
-            }, null, interval, interval);
+            }, null), null, interval, interval);
         }
 
         public void Pause()

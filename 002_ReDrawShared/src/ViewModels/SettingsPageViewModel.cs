@@ -83,18 +83,10 @@ namespace ReDraw.Shared.ViewModels
             get { return _SelectedStrokeColor; }
             set
             {
-                if (Set(ref _SelectedStrokeColor, value))
+                if (Set(ref _SelectedStrokeColor, value) && _isInitialized)
                 {
-                    foreach (var color in StrokeColors)
-                    {
-                        color.IsSelected = color == value;
-                    }
-
-                    if (_isInitialized && value != null)
-                    {
-                        Settings.SetUserStrokeColor(value.Color);
-                        FX(Effect.Action);
-                    }
+                    Settings.SetUserStrokeColor(value.Color);
+                    FX(Effect.Action);
                 }
             }
         }

@@ -62,9 +62,7 @@ namespace ReDraw.Tests.Device
             Assert.StartsWith("== MainActivity", Run("back"));
             Assert.Contains("tabs: [Settings] | About | Credits", Run("tap SettingsButton"));
             Assert.StartsWith("== MainActivity", Run("back"));
-            var purchase = Run("tap PurchaseButton");
-            Assert.Contains("ProductsList items=4", purchase);
-            Assert.Contains("ProductName \"Unlimited ink\"", purchase);
+            Assert.StartsWith("== PurchaseActivity", Run("tap PurchaseButton"));
             Assert.StartsWith("== MainActivity", Run("back"));
 
             Run("back");

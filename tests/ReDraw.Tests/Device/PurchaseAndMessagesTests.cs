@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using GalaSoft.MvvmLight.Ioc;
 using Plugin.InAppBilling;
@@ -122,18 +121,12 @@ namespace ReDraw.Tests.Device
         }
 
         [Fact]
-        public void ANotificationWithALaunchLinkIsListedAndOpensTheLinkedPage()
+        public void ANotificationWithALaunchLinkIsListedAndOpensTheLinkedPageAboveHome()
         {
             Start();
-            SimpleIoc.Default.GetInstance<INotificationService>().Show("ReDraw!", "More levels to draw", 7, "Purchase");
+            SimpleIoc.Default.GetInstance<INotificationService>().Show("ReDraw!", "More levels to draw", 7, "purchase?x=1");
             Assert.Contains("notification 7: ReDraw! | More levels to draw", Output);
             Assert.StartsWith("== PurchaseActivity", Run("notification 7"));
-        }
-
-        [Fact]
-        public void ALaunchLinkOpensTheLinkedPageAboveHome()
-        {
-            Assert.StartsWith("== SettingsActivity", Start(new Dictionary<string, string> { ["Launch"] = "settings?x=1" }));
             Assert.StartsWith("== MainActivity", Run("back"));
         }
     }

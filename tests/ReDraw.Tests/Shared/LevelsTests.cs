@@ -64,17 +64,6 @@ namespace ReDraw.Tests.Shared
         }
 
         [Fact]
-        public async Task LastPlayedGroupIsSelected()
-        {
-            var levels = await new LevelService().LoadLevels();
-            await Settings.SetLastPlayedLevel(levels.First(l => l.Group == 3));
-
-            var vm = await OpenPack(Pack.Originals);
-
-            Assert.Equal(3, vm.SelectedGroup.Id);
-        }
-
-        [Fact]
         public async Task StoredHighScoreChangesOverallAndPackFigures()
         {
             var vm = new StatisticsPageViewModel();

@@ -41,7 +41,6 @@ namespace ReDraw.Tests.Shared
             SimpleIoc.Default.Register<IPopupService>(() => Popup);
             SimpleIoc.Default.Register<IPurchaseService>(() => Purchase);
             SimpleIoc.Default.Register<IGAnalyticsService>(() => new FakeAnalytics());
-            SimpleIoc.Default.Register<IFlipTileService>(() => new FakeFlipTile());
         }
 
         protected ISettingsService Settings => SimpleIoc.Default.GetInstance<ISettingsService>();
@@ -64,8 +63,6 @@ namespace ReDraw.Tests.Shared
     public class FakeAnalytics : IGAnalyticsService
     {
         public void SendEvent(string category, string action, string label = "", long value = 0L) { }
-        public void SendException(string description, bool isFatal) { }
-        public void SendView(string screen) { }
     }
 
     public class FakeFlipTile : IFlipTileService
@@ -83,9 +80,7 @@ namespace ReDraw.Tests.Shared
     public class FakePopup : IPopupService
     {
         public readonly List<string> Notifications = new List<string>();
-        public bool IsNotificationHtmlCapable => false;
         public Task<PopupResult> ShowAsync(object content, string title, string primaryButtonLabel, string secondaryButtonLabel = null, Func<bool> preventClosing = null) => Task.FromResult(PopupResult.Secondary);
-        public void Hide() { }
         public void ShowNotification(string text) => Notifications.Add(text);
     }
 
@@ -96,7 +91,7 @@ namespace ReDraw.Tests.Shared
         public string LevelLearnDefaultPrice => "$1";
         public string Level2DefaultPrice => "$1";
         public string LevelExtremeDefaultPrice => "$1";
-        public Dictionary<string, string> DefaultPrices { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> DefaultPrices => null;
         public Task<bool> CheckProduct(string productKey) => Task.FromResult(Owned.Contains(productKey));
         public Task<StoreProduct> GetProduct(string productKey) => Task.FromResult(new StoreProduct { Id = productKey, FormattedPrice = "$1" });
         public Task<StoreProductPurchaseStatus> PurchaseProduct(string productKey) => Task.FromResult(StoreProductPurchaseStatus.NotPurchased);
@@ -110,13 +105,8 @@ namespace ReDraw.Tests.Shared
         public bool IsBackNavigated { get; set; }
         public bool CanGoBack() => false;
         public void ClearNavigationHistory() { }
-        public void ClearNavigationHistoryButFirstPage() { }
-        public object GetContent() => null;
-        public Type GetCurrentPageType() => null;
         public void GoBack() { }
         public void Navigate(string pageKey, object parameter = null) => Navigated.Add(Tuple.Create(pageKey, parameter));
-        public void RefreshCurrentPage() { }
-        public void RemoveBackEntry(int entries = 1) { }
-        public void ResetPageCache() { }
+        public void RemoveBackEntry(int entries) { }
     }
 }
