@@ -85,7 +85,8 @@ namespace ReDraw.Droid
             {
                 var navigationService = (NavigationServiceEx)SimpleIoc.Default.GetInstance<INavigationServiceEx>();
                 Stack<Activity> backStack = navigationService.BackStack;
-                // Pop on an empty Stack throws, so a destroy with nothing recorded is ignored.
+                // Pops only the destroyed activity's own entry: a page already popped by a history
+                // clear is not popped twice, and a destroy with nothing recorded is ignored.
                 if (backStack.Count > 0 && backStack.Peek() == activity)
                     backStack.Pop();
             }
