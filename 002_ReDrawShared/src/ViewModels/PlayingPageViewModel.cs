@@ -397,7 +397,7 @@ namespace ReDraw.Shared.ViewModels
             {
                 // Each tick takes one second off while the figure is visible. At zero the figure
                 // and counter hide and the app bar appears. Once the figure is hidden by other
-                // means, the next tick stops the timer.
+                // means, a tick that still comes stops the timer.
                 if (IsShowStandard)
                 {
                     TimeLeft--;
@@ -631,11 +631,11 @@ namespace ReDraw.Shared.ViewModels
         }
 
         /// <summary>
-        /// Skips the rest of the countdown; the next tick sees the figure hidden and stops the
-        /// timer.
+        /// Skips the rest of the countdown and stops the timer.
         /// </summary>
         public void StartImmediately()
         {
+            StopTimer();
             IsShowStandard = false;
             IsShowCounter = false;
             IsShowAppBar = true;

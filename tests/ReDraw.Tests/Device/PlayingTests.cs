@@ -62,6 +62,10 @@ namespace ReDraw.Tests.Device
             OpenFirstLevel();
             Assert.Contains("figure=hidden strokes=1", Run(Scribble));
             var scribble = Score(Run("tap CalculateControl"));
+            // The stroke ended the countdown: it no longer hides the figure under the result.
+            var waited = Run("wait 10.5");
+            Assert.Contains("figure=shown", waited);
+            Assert.DoesNotContain("AppBar", waited);
 
             var restarted = Run("tap RestartButton");
             Assert.Contains("figure=shown strokes=0 results=0", restarted);
@@ -104,6 +108,8 @@ namespace ReDraw.Tests.Device
             var warned = Run("draw FingerPaintCanvasView 10,600 260,600");
             Assert.Contains("TiltAlert \"Running out of ink!\"", warned);
             Assert.DoesNotContain("TiltOverDrawn", warned);
+            // Undo takes the stroke off the canvas, not off the ink drawn.
+            Assert.Contains("TiltAlert", Run("tap UndoControl"));
             var tilted = Run("draw FingerPaintCanvasView 10,700 260,700");
             Assert.Contains("TiltOverDrawn", tilted);
             Assert.DoesNotContain("AppBar", tilted);
