@@ -50,6 +50,8 @@ namespace Android.OS
 
         public static Looper MainLooper { get; private set; }
 
+        public static Looper MyLooper() => MainLooper != null && Thread.CurrentThread == MainLooper.Thread ? MainLooper : null;
+
         internal Thread Thread { get; private set; }
 
         internal static long Now => Environment.TickCount64;

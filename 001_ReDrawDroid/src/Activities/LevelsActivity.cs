@@ -119,7 +119,8 @@ namespace ReDraw.Droid.Activities
             int currentPadding = background.PaddingLeft;
 
             // Starting from the current padding lets a swipe during a running animation continue
-            // smoothly. The older animator is not cancelled.
+            // smoothly. The older animator is cancelled first, so its end detaches its own handlers.
+            _animator?.Cancel();
             _animator = global::Android.Animation.ValueAnimator.OfInt(currentPadding, padding);
             _animator.SetDuration(200);
             _animator.SetInterpolator(new DecelerateInterpolator());
@@ -136,8 +137,8 @@ namespace ReDraw.Droid.Activities
         }
 
         /// <summary>
-        /// The handlers are detached from _animator, which by then may already be a newer animator
-        /// than the one that finished.
+        /// The handlers are detached from _animator, the one that finished: an older animator is
+        /// cancelled before a newer one takes its place.
         /// </summary>
         private void Animator_AnimationEnd(object sender, EventArgs e)
         {

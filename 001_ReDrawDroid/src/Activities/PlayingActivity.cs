@@ -144,8 +144,6 @@ namespace ReDraw.Droid.Activities
                 return;
             }
 
-            _handImage.Visibility = ViewStates.Visible;
-
             Android.Graphics.Point size = new Android.Graphics.Point();
             WindowManager.DefaultDisplay.GetSize(size);
             // Divided as floats: a 1080-wide screen over a 1000-wide canvas gives 1.08, not 1.
@@ -155,11 +153,13 @@ namespace ReDraw.Droid.Activities
             int[] screenPosition = new int[2];
             _canvas.GetLocationOnScreen(screenPosition);
 
-            // Levels without strokes show the hand but never animate or hide it.
+            // Levels without strokes show no hand.
             if (VM.Level.Model.Strokes.Count == 0)
             {
                 return;
             }
+
+            _handImage.Visibility = ViewStates.Visible;
 
             var stroke = VM.Level.Model.Strokes.First();
             _path = new Path();
@@ -223,6 +223,11 @@ namespace ReDraw.Droid.Activities
 			Messenger.Default.Unregister<StartNextLevelAnimation>(this);
 			Messenger.Default.Unregister<StopNextLevelAnimation>(this);
 			Messenger.Default.Unregister<ChangeNavigationParameterMessage>(this);
+			// Pending hint timers and the endless next-level animation would call into the
+			// destroyed views.
+			StopDrawAnimationTimer();
+			StopCalculateAnimationTimer();
+			_nextLevelAnimator?.Cancel();
 			base.OnDestroy();
         }
 

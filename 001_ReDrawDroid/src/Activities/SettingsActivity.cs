@@ -110,6 +110,7 @@ namespace ReDraw.Droid.Activities
 			}
 
 			var dropdown = FindViewById<Spinner>(Resource.Id.dropdown);
+			dropdown.ItemSelected -= Language_ItemSelected;
 			dropdown.ItemSelected += Language_ItemSelected;
 
 			var spinnerDropDownAdapter = new ArrayAdapter<string>(this, Resource.Layout.CustomSpinnerItem, VM.SupportedLanguages.Select(x => x.DisplayName).ToArray());
@@ -123,8 +124,8 @@ namespace ReDraw.Droid.Activities
 		{
 			var spinner = (Spinner)sender;
 			VM.SelectedLanguage = VM.SupportedLanguages.ElementAt(e.Position);
-			// Rebuilding the spinners re-adds ItemSelected handlers each time, so refreshes are
-			// gated by the timer.
+			// Rebuilding the spinners selects their items again, so refreshes are gated by the
+			// timer.
 			if (_canUpdateTitles)
 			{
 				pages[0].Title = VM.Strings.SettingsTitle;
@@ -148,6 +149,7 @@ namespace ReDraw.Droid.Activities
 			}
 
 			var dropdown = FindViewById<Spinner>(Resource.Id.dropdownColors);
+			dropdown.ItemSelected -= StrokeColor_ItemSelected;
 			dropdown.ItemSelected += StrokeColor_ItemSelected;
 
 			var colors = VM.StrokeColors.ToArray();
@@ -193,6 +195,8 @@ namespace ReDraw.Droid.Activities
             finalPadding = -(position - initialPosition) * widthPerTab;
 
             var initialPadding = background.PaddingLeft;
+            // An animator still running is cancelled, so its end detaches its own handlers.
+            _animator?.Cancel();
             _animator = Android.Animation.ValueAnimator.OfInt(initialPadding, finalPadding);
             _animator.SetDuration(200);
             _animator.SetInterpolator(new Android.Views.Animations.DecelerateInterpolator());

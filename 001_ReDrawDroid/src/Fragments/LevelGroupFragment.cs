@@ -21,6 +21,13 @@ namespace ReDraw.Droid.Fragments
 
         public GroupViewModel Group { get; set; }
 
+        /// <summary>
+        /// The system needs this constructor to recreate the fragment with its activity.
+        /// </summary>
+        public LevelGroupFragment()
+        {
+        }
+
         public LevelGroupFragment(GroupViewModel group)
         {
             Group = group;

@@ -34,9 +34,12 @@ namespace ReDraw.Droid.Services
             _semaphore = new SemaphoreSlim(1);
         }
 
-        public Task<PopupResult> ShowAsync(object content, string title, string primaryButtonLabel, string secondaryButtonLabel = null, Func<bool> preventClosing = null)
+        /// <summary>
+        /// One popup at a time: a second request waits until the open one is closed.
+        /// </summary>
+        public async Task<PopupResult> ShowAsync(object content, string title, string primaryButtonLabel, string secondaryButtonLabel = null, Func<bool> preventClosing = null)
         {
-            _semaphore.WaitAsync();
+            await _semaphore.WaitAsync();
 
             _taskCompletionSource = new TaskCompletionSource<PopupResult>();
 
@@ -88,8 +91,9 @@ namespace ReDraw.Droid.Services
 
             alert.Show();
 
+            var result = await _taskCompletionSource.Task;
             _semaphore.Release();
-            return _taskCompletionSource.Task;
+            return result;
         }
 
         public void Hide()
@@ -98,7 +102,6 @@ namespace ReDraw.Droid.Services
             {
                 alert.Dismiss();
                 _taskCompletionSource.SetResult(PopupResult.Cancelled);
-                _semaphore.Release();
             }
         }
 

@@ -118,7 +118,7 @@ namespace ReDraw.Droid.Services
         public Color GetSystemAccentColor()
         {
             var color = new global::Android.Graphics.Color(global::Android.Support.V4.Content.ContextCompat.GetColor(global::Android.App.Application.Context, Resource.Color.Secondary));
-            return Color.Pink;
+            return Color.FromArgb(color.A, color.R, color.G, color.B);
         }
     }
 }

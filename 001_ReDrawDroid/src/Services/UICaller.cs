@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.OS;
 using ReDraw.Shared.Services;
@@ -6,7 +7,8 @@ using ReDraw.Shared.Services;
 namespace ReDraw.Droid.Services
 {
     /// <summary>
-    /// Posts work to the Android main thread; the post returns before the work has run.
+    /// Posts work to the Android main thread. Run(Action) returns before the work has run; the
+    /// forms with a result wait for it.
     /// </summary>
     public class UICaller : IUICaller
     {
@@ -25,10 +27,19 @@ namespace ReDraw.Droid.Services
 
         public T Run<T>(Runnable<T> genericRunnable)
         {
+            // On the main thread the function runs at once; another thread waits until the post has
+            // run it.
+            if (Looper.MyLooper() == Looper.MainLooper)
+            {
+                genericRunnable.Run();
+                return genericRunnable.ReturnValue;
+            }
+
             using (Handler h = new Handler(Looper.MainLooper))
             {
                 h.Post(genericRunnable);
             }
+            genericRunnable.Done.Wait();
             return genericRunnable.ReturnValue;
         }
 
@@ -48,12 +59,13 @@ namespace ReDraw.Droid.Services
 
     /// <summary>
     /// Carries a function to the main thread; ReturnValue stays default until Run has executed
-    /// there.
+    /// there, which sets Done.
     /// </summary>
     public class Runnable<T> : Java.Lang.Object, Java.Lang.IRunnable
     {
         public T ReturnValue { get; private set; }
         public Func<T> Func { get; set; }
+        internal ManualResetEventSlim Done { get; } = new ManualResetEventSlim();
 
         public void Run()
         {
@@ -61,6 +73,7 @@ namespace ReDraw.Droid.Services
             {
                 ReturnValue = Func();
             }
+            Done.Set();
         }
     }
 }

@@ -21,8 +21,8 @@ namespace ReDraw.Shared.ViewModels
     public class PlayingPageViewModel : VMBase
     {
         /// <summary>
-        /// Ratios of drawn length to the figure's stroke length. Above 2 the warning shows; above 3
-        /// the app bar is hidden and the tilt effect plays.
+        /// Ratios of drawn length to the figure's stroke length. With tilt enabled, above 2 the warning
+        /// shows; above 3 the app bar is hidden and the tilt effect plays.
         /// </summary>
         public static readonly double ThresholdAlertTilt = 2;
         public static readonly double ThresholdTilt = 3;
@@ -67,7 +67,7 @@ namespace ReDraw.Shared.ViewModels
                 // or NaN.
                 var tilt = _StrokeCurrentLength / Level.Model.StrokeLength;
 
-                if (tilt > ThresholdAlertTilt)
+                if (IsTiltEnabled && tilt > ThresholdAlertTilt)
                 {
                     IsShowAlertTilt = true;   
                 }
@@ -76,7 +76,7 @@ namespace ReDraw.Shared.ViewModels
                     IsShowAlertTilt = false;
                 }
                 
-                if (tilt > ThresholdTilt)
+                if (IsTiltEnabled && tilt > ThresholdTilt)
                 {
                     IsShowAppBar = false;
                     IsShowTilt = true;   
@@ -317,9 +317,9 @@ namespace ReDraw.Shared.ViewModels
             IsTiltEnabled = await Settings.GetIsTiltEnabled();
             await InitializeLevel(level);
 
-            // Assigned before _isInitialized is set, so loading the stored values does not save
-            // them or play sounds. After the first visit the flag stays true, so later visits do
-            // run the setters.
+            // Assigned while _isInitialized is false, so loading the stored values does not save
+            // them or play sounds, on later visits too.
+            _isInitialized = false;
             IsMusicOn = await Settings.GetIsMusicOn();
             IsEffectsOn = await Settings.GetIsEffectsOn();
 
