@@ -100,5 +100,17 @@ namespace ReDraw.Tests.Shared
             Assert.Null(result);
             Assert.Null(await Settings.Get<LevelUserData>(vm.Model.SaveName));
         }
+
+        [Fact]
+        public async Task OverdrawNeitherWarnsNorTiltsWithTheDrawingLimitOff()
+        {
+            var page = new PlayingPageViewModel { IsTiltEnabled = false, Level = await LoadLevel(0) };
+
+            page.StrokeCurrentLength = 4 * page.Level.Model.StrokeLength;
+
+            Assert.False(page.IsShowAlertTilt);
+            Assert.False(page.IsShowTilt);
+            Assert.True(page.IsShowAppBar);
+        }
     }
 }

@@ -33,11 +33,6 @@ namespace ReDraw.Tests.Shared
             vm.IsTiltEnabled = false;
 
             Assert.False(await Settings.GetIsTiltEnabled());
-            var page = new PlayingPageViewModel();
-            await page.OnNavigatedTo(new Level((await new LevelService().LoadLevels())[0], Pack.Originals), NavigationModeShared.New);
-            page.StrokeCurrentLength = 4 * page.Level.Model.StrokeLength;
-            Assert.False(page.IsShowTilt);
-            Assert.True(page.IsShowAppBar);
         }
 
         [Fact]
