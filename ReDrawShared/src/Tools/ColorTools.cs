@@ -8,12 +8,12 @@ namespace ReDraw.Shared.Tools
 		/// </summary>
 		public static System.Drawing.Color StringToColor(this string hexColor)
 		{
-			var r = byte.Parse(hexColor.Substring(1, 2), System.Globalization.NumberStyles.HexNumber);
-			var g = byte.Parse(hexColor.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);
-			var b = byte.Parse(hexColor.Substring(5, 2), System.Globalization.NumberStyles.HexNumber);
-			var a = byte.Parse(hexColor.Substring(7, 2), System.Globalization.NumberStyles.HexNumber);
+			var a = byte.Parse(hexColor.Substring(1, 2), System.Globalization.NumberStyles.HexNumber);
+			var r = byte.Parse(hexColor.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);
+			var g = byte.Parse(hexColor.Substring(5, 2), System.Globalization.NumberStyles.HexNumber);
+			var b = byte.Parse(hexColor.Substring(7, 2), System.Globalization.NumberStyles.HexNumber);
 
-			return System.Drawing.Color.FromArgb(r, g, b, a);
+			return System.Drawing.Color.FromArgb(a, r, g, b);
 		}
     }
 }
