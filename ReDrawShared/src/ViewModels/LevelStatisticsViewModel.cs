@@ -52,14 +52,14 @@ namespace ReDraw.Shared.ViewModels
 
             if (levelUserData != null)
             {
-                int hs = levelUserData.HighScore;
-                HighScore = hs.ToString();
+                int highScore = levelUserData.HighScore;
+                HighScore = highScore.ToString();
 
                 // Percent rounded to one decimal, e.g. 45 of 60 gives 75. A zero high score skips
                 // the division.
-                double calc = hs == 0 ? 0 : Math.Round((hs / (double)MaxScore) * 100, 1);
+                double percent = highScore == 0 ? 0 : Math.Round((highScore / (double)MaxScore) * 100, 1);
                 
-                HighScorePercent = string.Format("{0}%", calc);
+                HighScorePercent = string.Format("{0}%", percent);
                 Retries = levelUserData.Retries.ToString();
                 IsUnlocked = levelUserData.IsUnLocked;
             }

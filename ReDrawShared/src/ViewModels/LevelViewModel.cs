@@ -163,7 +163,7 @@ namespace ReDraw.Shared.ViewModels
             await CompleteStrokes(userStrokes);
 
             List<SkippableSimplePoint> inkPoints = GetUnionOfSkippableSimplePoints(userStrokes).ToList();
-            List<SimplePoint> spoints = GetUnionOfInkPoints(Model.Strokes).ToList();
+            List<SimplePoint> levelPoints = GetUnionOfInkPoints(Model.Strokes).ToList();
 
             if (inkPoints.Count == 0)
             {
@@ -173,16 +173,14 @@ namespace ReDraw.Shared.ViewModels
             // Sent only when there is ink to score.
             Messenger.Default.Send(new FixRefreshMessage());
 
-            CalculationData calcResult = await CalculateCore(inkPoints, spoints);
+            CalculationData calcResult = await CalculateCore(inkPoints, levelPoints);
 
             // This is the raw score; TrySetNewHighScore then subtracts the penalty from it.
             Score = calcResult.Score;
             PenaltyPoints = calcResult.Penalty;
             Model.ExactMatches = calcResult.Exact;
 
-            bool isHighScore = await TrySetNewHighScore();
-
-            calcResult.IsHighScore = isHighScore;
+            calcResult.IsHighScore = await TrySetNewHighScore();
 
             return calcResult;
         }
@@ -193,13 +191,13 @@ namespace ReDraw.Shared.ViewModels
         /// Runs on the thread pool. Each level point claims at most one ink point, because claimed
         /// points are marked Skip.
         /// </summary>
-        private async Task<CalculationData> CalculateCore(List<SkippableSimplePoint> inkPoints, List<SimplePoint> spoints)
+        private async Task<CalculationData> CalculateCore(List<SkippableSimplePoint> inkPoints, List<SimplePoint> levelPoints)
         {
             return await Task.Run(() =>
             {
                 var calcData = new CalculationData();
 
-                foreach (SimplePoint point in spoints)
+                foreach (SimplePoint point in levelPoints)
                 {
                     // Searches a box of radius 6 first, then 12; the sentinel (-1,-1) means
                     // nothing was found.
@@ -373,11 +371,11 @@ namespace ReDraw.Shared.ViewModels
         {
             var l = new List<SkippableSimplePoint>();
 
-            foreach (var st in strokes.SelectMany(x => x.InkPoints))
+            foreach (var inkPoint in strokes.SelectMany(x => x.InkPoints))
             {
                 l.Add(new SkippableSimplePoint
                 {
-                    Point = new SimplePoint((int)st.X, (int)st.Y)
+                    Point = new SimplePoint(inkPoint.X, inkPoint.Y)
                 });
             }
 
@@ -388,9 +386,9 @@ namespace ReDraw.Shared.ViewModels
         {
             var l = new List<SimplePoint>();
 
-            foreach (var st in strokes.SelectMany(x => x.InkPoints))
+            foreach (var inkPoint in strokes.SelectMany(x => x.InkPoints))
             {
-                l.Add(new SimplePoint((int)st.X, (int)st.Y));
+                l.Add(new SimplePoint(inkPoint.X, inkPoint.Y));
             }
         
             return l;

@@ -187,7 +187,7 @@ namespace ReDraw.Shared.ViewModels
 
             #region Load Levels
 
-            List<SavedLevel> temps = await LevelService.LoadLevels();
+            List<SavedLevel> savedLevels = await LevelService.LoadLevels();
 
             #endregion Load Levels
 
@@ -205,7 +205,7 @@ namespace ReDraw.Shared.ViewModels
 
             // Keeps groups whose id lies in the inclusive bounds. Groups come out in the order
             // their first level appears in the loaded list.
-            List<IGrouping<int, SavedLevel>> groups = (from x in temps.Where(x => x.Group >= bounds.Item1 && x.Group <= bounds.Item2).ToList()
+            List<IGrouping<int, SavedLevel>> groups = (from x in savedLevels.Where(x => x.Group >= bounds.Item1 && x.Group <= bounds.Item2).ToList()
                                                        group x by x.Group).ToList();
 
             // Carried across groups, so the last level of one group links Next to the first level

@@ -163,7 +163,7 @@ namespace ReDraw.Shared.ViewModels
             OverallHighScore = overallHighScore;
             // The zero check keeps a player with no scores at 0 instead of dividing. For example,
             // 45 of 300 points gives 15%, rounded to one decimal.
-            var percent = OverallHighScore == 0 ? 0 : Math.Round(((double)OverallHighScore / (double)OverallScore) * 100,1);
+            var percent = OverallHighScore == 0 ? 0 : Math.Round(((double)OverallHighScore / OverallScore) * 100,1);
             OverallPercent = $"{percent}%";
 
             GAnalytics.SendEvent("MainGetOverallScore", $"{OverallPercent}");
@@ -215,7 +215,7 @@ namespace ReDraw.Shared.ViewModels
         
         public async Task GotoPlaying()
         {
-            // Always opens the level at index 18 of the loaded list in the Originals pack, so that
+            // Always opens the level at index 17 of the loaded list in the Originals pack, so that
             // list must hold at least 18 levels or this throws.
             var savedLevel = (await LevelService.LoadLevels())[17];
             var level = new Level(savedLevel, Pack.Originals);

@@ -68,7 +68,7 @@ namespace ReDraw.Shared.ViewModels
                 HighScore = highScore.ToString();
                 // For example, 120 of 400 points gives 30%. highScore is known to be positive
                 // here, so only maxScore of zero would be a concern.
-                var percent = highScore == 0 ? 0 : Math.Round(((double)highScore / (double)maxScore) * 100,1);
+                var percent = highScore == 0 ? 0 : Math.Round(((double)highScore / maxScore) * 100,1);
                 HighScorePercent = $"{percent}%";
                 
                 Retries = retries.ToString();

@@ -603,19 +603,19 @@ namespace ReDraw.Shared.ViewModels
                 // history is cleared.
                 await Settings.SetPackFinished(id, true);
                 
-                var isFinishedAll = new List<bool>();
+                var packFinishedFlags = new List<bool>();
                 var packIds = PackIds.GetAllPackIds();
                 
                 foreach (var packId in packIds)
                 {
                     var isFinished = await Settings.GetPackFinished(packId);
-                    isFinishedAll.Add(isFinished);
+                    packFinishedFlags.Add(isFinished);
                 }
 
                 IsBusy = false;
                 
                 // All on an empty list is true, so with no pack ids the Finished page would open.
-                if (isFinishedAll.All(x => x))
+                if (packFinishedFlags.All(x => x))
                 {
                     NavigationService.Navigate(Pages.Finished, new ClearHistoryNavigationParameter());
                     

@@ -171,8 +171,7 @@ namespace ReDraw.Shared.ViewModels
             // The event args are read late-bound and must expose an int Position, or a runtime
             // binder exception is thrown. An out-of-range index gives null, which ProductSelected
             // ignores.
-            dynamic args = e;
-            int idx = args.Position;
+            int idx = ((dynamic)e).Position;
             var product = Products.ElementAtOrDefault(idx);
             ProductSelected(product);
         }

@@ -66,15 +66,15 @@ namespace ReDraw.Shared.ViewModels
 
                 // Null when no data is saved for the level. It adds nothing to the high score, but
                 // it is still stored so the lookup below finds every level.
-                var highScore = await Settings.Get<LevelUserData>(level.SaveName);
+                var levelUserData = await Settings.Get<LevelUserData>(level.SaveName);
 
-                if (highScore != null)
+                if (levelUserData != null)
                 {
-                    overallHighScore += highScore.HighScore;
+                    overallHighScore += levelUserData.HighScore;
                 }
 
                 // Add throws if two levels share a SaveName.
-                levelUserDataList.Add(level.SaveName, highScore);
+                levelUserDataList.Add(level.SaveName, levelUserData);
             }
 
             List<PackStatisticsViewModel> vms = new List<PackStatisticsViewModel>();
