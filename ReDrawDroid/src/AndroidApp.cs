@@ -38,8 +38,8 @@ namespace ReDraw.Droid
         // In Xamarin.Android, all activity and application constructors must 
         // take an IntPtr and JniHandleOwnership as parameters 
         // to support the creation of Java peer objects
-        public AndroidApp(IntPtr handle, global::Android.Runtime.JniHandleOwnership transer)
-            : base(handle, transer)
+        public AndroidApp(IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
+            : base(handle, transfer)
         {
             // Set in the constructor, so Instance is available before OnCreate runs.
             Instance = this;
@@ -221,7 +221,7 @@ namespace ReDraw.Droid
             var baseActivity = CurrentActivity as BaseActivity;
             if (baseActivity != null)
             {
-                var navigationService = (INavigationServiceEx)SimpleIoc.Default.GetInstance<INavigationServiceEx>();
+                var navigationService = SimpleIoc.Default.GetInstance<INavigationServiceEx>();
                 baseActivity.ViewModel.CanGoBack = navigationService.CanGoBack();
             }
         }

@@ -89,9 +89,8 @@ namespace ReDraw.Droid.Activities
         private void Pager_PageSelected(object sender, Android.Support.V4.View.ViewPager.PageSelectedEventArgs e)
         {
             var fragment = pages[e.Position].Fragment as LevelGroupFragment;
-            var group = fragment.Group;
             // Every page swipe writes the group back to the view model.
-            VM.SelectedGroup = group;
+            VM.SelectedGroup = fragment.Group;
 
             if (_initialized)
             {
@@ -106,15 +105,14 @@ namespace ReDraw.Droid.Activities
         private void AnimatePadding(int position)
         {
             int padding = 0;
-            int referencePosition = _initialPosition;
 
             // The background is split into one slice per page. Integer division applies, and it
             // divides by zero if there are no pages.
-            int displayPositionWidth = background.Width / pages.Count;
+            int widthPerPage = background.Width / pages.Count;
 
             // The offset is measured from the start page. For example, with width 1000 and 4
             // pages, moving from page 1 to page 3 gives a padding of -500.
-            padding = -((position - referencePosition) * displayPositionWidth);
+            padding = -((position - _initialPosition) * widthPerPage);
             
             int currentPadding = background.PaddingLeft;
 

@@ -282,16 +282,14 @@ namespace ReDraw.Droid.Activities
         {
             // Counts the displayed score up from 0 to the truncated percentage over 800 ms, e.g.
             // 87.6 shows as 87%.
-            var score = ValueAnimator.OfInt(0, (int)VM.Level.ScorePercent);
-            score.SetDuration(800);
-            score.SetInterpolator(new DecelerateInterpolator());
-            score.Update += (sender, e) =>
+            var scoreAnimator = ValueAnimator.OfInt(0, (int)VM.Level.ScorePercent);
+            scoreAnimator.SetDuration(800);
+            scoreAnimator.SetInterpolator(new DecelerateInterpolator());
+            scoreAnimator.Update += (sender, e) =>
             {
-                var value = e.Animation.AnimatedValue.ToString() + "%";
-
-                _score.Text = value;
+                _score.Text = e.Animation.AnimatedValue.ToString() + "%";
             };
-            score.Start();
+            scoreAnimator.Start();
         }
 
         private void DrawResults(DrawResultsMessage msg)
@@ -412,7 +410,6 @@ namespace ReDraw.Droid.Activities
                     return;
                 }
 
-                var current = point;
                 if (_previousPoint == null)
                 {
                     _previousPoint = point;
@@ -421,8 +418,8 @@ namespace ReDraw.Droid.Activities
 
                 // Euclidean distance between consecutive touch points, e.g. (0,0) to (3,4) adds 5.
                 var distance = System.Math.Sqrt(
-                    System.Math.Pow((current.X - _previousPoint.X), 2) +
-                    System.Math.Pow((current.Y - _previousPoint.Y), 2)
+                    System.Math.Pow((point.X - _previousPoint.X), 2) +
+                    System.Math.Pow((point.Y - _previousPoint.Y), 2)
                 );
 
                 VM.StrokeCurrentLength += distance;

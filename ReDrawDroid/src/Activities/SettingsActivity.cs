@@ -96,7 +96,7 @@ namespace ReDraw.Droid.Activities
         private void RefreshTimer()
         {
             _canUpdateTitles = false;
-            var t = new Timer(TimeSpan.FromSeconds(1), () =>
+            new Timer(TimeSpan.FromSeconds(1), () =>
             {
                 _canUpdateTitles = true;
             });
@@ -122,7 +122,6 @@ namespace ReDraw.Droid.Activities
 
 		private void Language_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
 		{
-			var spinner = (Spinner)sender;
 			VM.SelectedLanguage = VM.SupportedLanguages.ElementAt(e.Position);
 			// Rebuilding the spinners selects their items again, so refreshes are gated by the
 			// timer.
@@ -168,7 +167,6 @@ namespace ReDraw.Droid.Activities
 
 		private void StrokeColor_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
 		{
-			var spinner = (Spinner)sender;
 			VM.SelectedStrokeColor = VM.StrokeColors.ElementAt(e.Position);
 		}
 
@@ -188,11 +186,10 @@ namespace ReDraw.Droid.Activities
         private void AnimatePadding(int position)
         {
             var finalPadding = 0;
-            var initialPosition = _initialPosition;
             var widthPerTab = background.Width / pages.Count;
             // Shifts the background left one tab width per tab moved, e.g. a 900 px background
             // with 3 tabs moves -300 px per step.
-            finalPadding = -(position - initialPosition) * widthPerTab;
+            finalPadding = -(position - _initialPosition) * widthPerTab;
 
             var initialPadding = background.PaddingLeft;
             // An animator still running is cancelled, so its end detaches its own handlers.

@@ -30,7 +30,7 @@ namespace ReDraw.Droid.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var resource = Resource.Layout.CreditsPageView;
-            var view = (ViewGroup)inflater.Inflate(resource, container, false);
+            var view = inflater.Inflate(resource, container, false);
 
             _activity.BindingApplicator.ApplyBindings(view, _activity.VM, resource);
 

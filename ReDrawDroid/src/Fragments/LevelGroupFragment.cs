@@ -48,7 +48,7 @@ namespace ReDraw.Droid.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var resource = Resource.Layout.GroupLevelListView;
-            var view = (ViewGroup)inflater.Inflate(resource, container, false);
+            var view = inflater.Inflate(resource, container, false);
 
             // Binds to the fragment's own group rather than to the activity's view model.
             _activity.BindingApplicator.ApplyBindings(view, Group, resource);

@@ -29,7 +29,7 @@ namespace ReDraw.Droid.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var resource = Resource.Layout.SettingsPageView;
-            var view = (ViewGroup)inflater.Inflate(resource, container, false);
+            var view = inflater.Inflate(resource, container, false);
 
             _activity.BindingApplicator.ApplyBindings(view, _activity.VM, resource);
 

@@ -84,8 +84,8 @@ namespace ReDraw.Droid.Navigation
             var startIndex = BackStack.Count - 1 - limit;
             for (var i = BackStack.Count - 1; i > startIndex; i--)
             {
-                var p = BackStack.Pop();
-                p?.Finish();
+                var activity = BackStack.Pop();
+                activity?.Finish();
             }
         }
 

@@ -7,7 +7,7 @@ namespace ReDraw.Droid.Services
     {
         public InternetConnectionService()
         {
-            var result = this.CheckInternetAccess();
+            this.CheckInternetAccess();
         }
 
         public bool HasInternetAccess

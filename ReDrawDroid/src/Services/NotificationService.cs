@@ -74,10 +74,10 @@ namespace ReDraw.Droid.Services
                 .SetChannelId(DEFAULT_CHANNEL_ID)
                 .SetSmallIcon(Resource.Drawable.ic_stat_notification);
 
-            var compactManager = NotificationManagerCompat.From(context);
+            var notificationManager = NotificationManagerCompat.From(context);
             // Posting with an id already shown replaces that notification instead of adding a
             // second one.
-            compactManager.Notify(id, builder.Build());
+            notificationManager.Notify(id, builder.Build());
         }
     }
 }

@@ -92,8 +92,7 @@ namespace ReDraw.Droid.Services
         {
             if (uri == null) { return Task.CompletedTask; }
 
-            var u = Uri.Parse(uri);
-            var intent = new global::Android.Content.Intent(global::Android.Content.Intent.ActionView, u);
+            var intent = new global::Android.Content.Intent(global::Android.Content.Intent.ActionView, Uri.Parse(uri));
 
             AndroidApp.Instance.CurrentActivity.StartActivity(intent);
 
@@ -102,9 +101,8 @@ namespace ReDraw.Droid.Services
 
         public Task SendMail(MailMessage message)
         {
-            var email = global::Android.Content.Intent.ActionSendto;
             // The mailto data limits the chooser to mail apps.
-            var emailIntent = new global::Android.Content.Intent(email, Uri.Parse("mailto:"));
+            var emailIntent = new global::Android.Content.Intent(global::Android.Content.Intent.ActionSendto, Uri.Parse("mailto:"));
 
             emailIntent.PutExtra(global::Android.Content.Intent.ExtraEmail, new string[] { message.RecipientAddress });
             emailIntent.PutExtra(global::Android.Content.Intent.ExtraSubject, message.Subject);
