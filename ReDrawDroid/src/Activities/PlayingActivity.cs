@@ -386,12 +386,12 @@ namespace ReDraw.Droid.Activities
                 StopDrawAnimationTimer();
                 StopCalculateAnimationTimer();
                 VM.StartImmediately();
-                VM.Audio.Play(Effect.Drawing);
+                VM.Audio.Play(Effect.DrawingLooping);
             };
 
             _canvas.DrawingFinished = () =>
             {
-                VM.Audio.Stop(Effect.Drawing);
+                VM.Audio.Stop(Effect.DrawingLooping);
                 // The calculate hint is only scheduled until the player has calculated once, and
                 // not again while one is pending.
                 if (!_hasCalculated && !_hasTimerStarted)

@@ -15,7 +15,7 @@ namespace ReDraw.Droid.Services
         private static readonly Dictionary<Effect, int> Sounds = new Dictionary<Effect, int>
         {
             { Effect.Action, Resource.Raw.action },
-            { Effect.Drawing, Resource.Raw.drawing },
+            { Effect.DrawingLooping, Resource.Raw.drawing },
             { Effect.Fail, Resource.Raw.fail },
             { Effect.HighScore, Resource.Raw.highscore },
             { Effect.Success, Resource.Raw.success },

@@ -15,13 +15,13 @@ namespace ReDraw.Droid.Services
 
             switch (activity)
             {
-                case SystemActivity.Rate:
+                case SystemActivity.StoreReviewApp:
                     this.OpenPlayStore();
                     break;
                 case SystemActivity.Purchase:
                     this.OpenPlayStore();
                     break;
-                case SystemActivity.OpenDevelopersPage:
+                case SystemActivity.StoreOtherApps:
                     this.OpenDevelopersPage();
                     break;
             }

@@ -8,8 +8,6 @@ namespace ReDraw.Shared.Services
         HighScore,
         Tilt,
         MusicLooping,
-        DrawingLooping,
-        // The one loop played while a stroke is drawn.
-        Drawing = DrawingLooping
+        DrawingLooping
     }
 }

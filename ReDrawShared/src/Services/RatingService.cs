@@ -36,7 +36,7 @@ namespace ReDraw.Shared.Services
 
             if (result == PopupResult.Primary)
             {
-                await _systemService.LaunchKnown(SystemActivity.Rate);
+                await _systemService.LaunchKnown(SystemActivity.StoreReviewApp);
             }
         }
     }

@@ -2,10 +2,8 @@ namespace ReDraw.Shared.Services
 {
     public enum SystemActivity
     {
-        Rate,
+        StoreReviewApp,
         Purchase,
-        OpenDevelopersPage,
-        StoreReviewApp = Rate,
-        StoreOtherApps = OpenDevelopersPage
+        StoreOtherApps
     }
 }
