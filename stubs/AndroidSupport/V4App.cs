@@ -48,20 +48,20 @@ namespace Android.Support.V4.App
     {
         public class Builder : Java.Lang.Object
         {
-            readonly Notification _n = new Notification();
+            readonly Notification _notification = new Notification();
 
             public Builder(Context context) { }
 
-            public Builder SetContentIntent(PendingIntent intent) { _n.ContentIntent = intent; return this; }
-            public Builder SetContentTitle(string title) { _n.Title = title; return this; }
-            public Builder SetContentText(string text) { _n.Text = text; return this; }
+            public Builder SetContentIntent(PendingIntent intent) { _notification.ContentIntent = intent; return this; }
+            public Builder SetContentTitle(string title) { _notification.Title = title; return this; }
+            public Builder SetContentText(string text) { _notification.Text = text; return this; }
             public Builder SetTicker(string tickerText) => this;
-            public Builder SetAutoCancel(bool autoCancel) { _n.AutoCancel = autoCancel; return this; }
+            public Builder SetAutoCancel(bool autoCancel) { _notification.AutoCancel = autoCancel; return this; }
             public Builder SetSound(Android.Net.Uri sound) => this;
             public Builder SetVibrate(long[] pattern) => this;
             public Builder SetChannelId(string channelId) => this;
             public Builder SetSmallIcon(int icon) => this;
-            public Notification Build() => _n;
+            public Notification Build() => _notification;
         }
     }
 

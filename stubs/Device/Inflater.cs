@@ -12,7 +12,7 @@ namespace Device
 {
     internal static class Inflater
     {
-        static readonly XNamespace A = "http://schemas.android.com/apk/res/android";
+        static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
         static readonly ConcurrentDictionary<string, Type> _types = new ConcurrentDictionary<string, Type>();
 
         public static View Inflate(Context context, int resource, ViewGroup root, bool attachToRoot)
@@ -52,7 +52,7 @@ namespace Device
         static void ApplyAttributes(View view, XElement element)
         {
             var res = Phone.Current.Resources;
-            foreach (var attr in element.Attributes().Where(a => a.Name.Namespace == A))
+            foreach (var attr in element.Attributes().Where(a => a.Name.Namespace == AndroidNs))
             {
                 var v = attr.Value;
                 switch (attr.Name.LocalName)
