@@ -710,8 +710,8 @@ namespace ReDraw.Shared.Strings
 			get { return ReDrawStrings.GroupNameTransport; }
 		}
 		/// <summary>
-		/// Level names for digits are spelled out as words because an identifier cannot follow the
-		/// underscore prefix with a bare digit and still read as the same key pattern used above.
+		/// Level name keys are the level data's titles with '-' turned to '_' after the _Level_
+		/// prefix, so the title "number-zero" reads _Level_number_zero.
 		/// </summary>
 		public string _Level_number_zero 
 		{ 
